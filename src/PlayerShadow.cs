@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class PlayerShadow : MonoBehaviour {
+
+	GameObject parentObj;
+
+	private void Start () {
+		Debug.Log ("오브젝트 상위 : "+transform.parent.name);
+		
+		//자신의 상위 
+		parentObj = GameObject.Find (transform.parent.name +"/player_D/player");
+	}
+	private void Update () {
+		// Follows the player's x and z but pins height just above ground level.
+		transform.position = new Vector3 (parentObj.transform.position.x, 0.01f, parentObj.transform.position.z);
+	}
+}
