@@ -328,7 +328,7 @@ public class GameManager : MonoBehaviour {
 				StringReader sr2 = new StringReader (tet2.text);
 				while (sr2.Peek()>0) {
 					string sa_pre = sr2.ReadLine();
-					AnimationClip c_ac = (AnimationClip)Resources.Load (a_pre + sa_pre, typeof(Animation));
+					AnimationClip c_ac = (AnimationClip)Resources.Load (a_pre + sa_pre, typeof(AnimationClip));
 					cha.animation.AddClip (c_ac, sa_pre);
 				}
 				

@@ -197,7 +197,7 @@ public class PlayerControl : MonoBehaviour
 		{
 			string name = sr.ReadLine();
 			
-			AnimationClip clip = (AnimationClip)Resources.Load(aniFolder + name, typeof(Animation));
+			AnimationClip clip = (AnimationClip)Resources.Load(aniFolder + name, typeof(AnimationClip));
 			animation.AddClip(clip, name);
 		}
 		

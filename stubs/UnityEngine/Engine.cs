@@ -154,6 +154,7 @@ namespace UnityEngine
 
 		internal static void ActiveChanged(GameObject go, bool nowActive)
 		{
+			if (building) return;
 			foreach (GameObject o in Subtree(go))
 			{
 				foreach (Component c in o.components.ToArray())

@@ -95,6 +95,13 @@ namespace UnityEngine
 			return null;
 		}
 
+		public T[] GetComponents<T>() where T : Component
+		{
+			List<T> found = new List<T>();
+			foreach (Component c in components) if (c is T && !c.destroyed) found.Add((T)c);
+			return found.ToArray();
+		}
+
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(string className)
 		{
@@ -115,6 +122,8 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
+			// As in Unity, an inactive object gets no message.
+			if (!activeInHierarchy) return;
 			bool found = false;
 			foreach (Component c in components.ToArray())
 			{

@@ -1,0 +1,10 @@
+// The GamePlay scene.
+namespace Host
+{
+	public static class GamePlayScene
+	{
+		public static void Build()
+		{
+		}
+	}
+}
