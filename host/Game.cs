@@ -4,6 +4,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 
@@ -18,7 +19,13 @@ namespace Host
 			this.output = output;
 			// A new game starts as a new process would: the scripts' static fields as first set.
 			foreach (Type t in typeof(GameManager).Assembly.GetTypes())
-				if (t.TypeInitializer != null && !t.IsGenericTypeDefinition) t.TypeInitializer.Invoke(null, null);
+			{
+				if (t.IsGenericTypeDefinition) continue;
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+					if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+				// The runtime runs a static constructor once only, so its code is called directly.
+				if (t.TypeInitializer != null) unsafe { ((delegate*<void>)t.TypeInitializer.MethodHandle.GetFunctionPointer())(); }
+			}
 			Directory.CreateDirectory(dataPath);
 			Engine.Reset(dataPath, seed);
 			Engine.AssetLoader = Loader.Load;

@@ -91,7 +91,7 @@ public class MenuManager : MonoBehaviour {
 	public static ArrayList tournament_Compensation2 = new ArrayList();
 
 	public static int CellPoint = 0;
-	public static bool isFileReset = false;
+	public static bool isFileReset { get { return GameManager.isFileReset; } set { GameManager.isFileReset = value; } }
 
 	public UILabel ui_Ama_Fee;
 	public UILabel ui_Semi_Fee;
@@ -1068,14 +1068,19 @@ public class MenuManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Deletes the four save files and then goes back to name entry. The values already loaded into
-	/// GameManager stay in memory.
+	/// Deletes the four save files, sets GameManager back to a fresh profile with the default locks,
+	/// and then goes back to name entry.
 	/// </summary>
 	IEnumerator FileClear () {
 		File.Delete(GameManager.saveDirectory + "ChaLock.xml");
 		File.Delete(GameManager.saveDirectory + "CourtLock.xml");
 		File.Delete(GameManager.saveDirectory + "Option.xml");
 		File.Delete(GameManager.saveDirectory + "Player.xml");
+		GameManager.playerLevel = 1; GameManager.playerEXP = 0; GameManager.playerPoint = 0; GameManager.tutoClear = "None";
+		GameManager.win_Ama = GameManager.win_Semi = GameManager.win_Pro = GameManager.win_World = 0;
+		GameManager.single_Match = GameManager.single_Win = GameManager.multi_Match = GameManager.multi_Win = 0;
+		GameManager.LoadCharacter ();
+		GameManager.LoadCourt ();
 		OpenPopup ("ClearComplete");
 		yield return new WaitForSeconds (2.0f);
 		Profile ();
