@@ -62,10 +62,8 @@ public class SelectCourtManager : MonoBehaviour
 			}
 
 		}
-		// Indexes GameManager.courts by the card number; this matches the card's name only while
-		// every court before it is unlocked.
-		string[] ck = GameManager.courts[courtNumber].ToString().Split('/');
-		GameManager.courtName = ck[0];
+		// Takes the name from the card shown, as LeftMove and RightMove do.
+		GameManager.courtName = GameObject.Find("Court_"+courtNumber).GetComponent<SetCourtSelect>().thisName;
 		ArrowCheck();
 	}
 	

@@ -346,23 +346,18 @@ public class ServeManager : MonoBehaviour {
 	}
 	
 	void SetRandomCourt(){
-		int courtCount = 0;
+		ArrayList unlocked = new ArrayList();
 		foreach (string court in GameManager.courtLock) {
 			
 			string[] ck = court.Split('/');
-			if(bool.Parse(ck[1])){
-				
-				
-				break;
+			if(!bool.Parse(ck[1]) && ck[0] != "Random"){
+				unlocked.Add(ck[0]);
 			}
-			courtCount++;
 			
 		}
-		// Upper bound is exclusive, so this picks from the first courtCount+1 entries of courts,
-		// i.e. the unlocked prefix plus the next entry.
-		int ran = UnityEngine.Random.Range(0,(courtCount+1));
-		string[] cl = GameManager.courts[ran].ToString().Split('/');
-		GameManager.courtName = cl[0];
+		// Picks one of the unlocked courts; "Random" itself is not one of them.
+		int ran = UnityEngine.Random.Range(0,unlocked.Count);
+		GameManager.courtName = unlocked[ran].ToString();
 		
 	}
 
