@@ -8,15 +8,14 @@ namespace Host
 {
 	public static class Loader
 	{
-		const string Spine = "player_D/player/player Pelvis/player Spine/player Spine1/player Neck";
-
 		public static AudioClip Clip(string name) { return new AudioClip { name = name }; }
 
 		public static Object Load(string path, Type type)
 		{
 			string name = path.Substring(path.LastIndexOf('/') + 1);
 			if (path.StartsWith("Sound/") || path.StartsWith("sound/")) return Clip(name);
-			if (path.Contains("/Animation/")) return new AnimationClip { name = name, length = 1f };
+			// A serve toss lasts past the 1.0-1.4 s window in which the second press hits.
+			if (path.Contains("/Animation/")) return new AnimationClip { name = name, length = name == "serve_ready" ? 1.5f : 1f };
 			if (path.Contains("/Texture/") || type == typeof(Texture)) return new Texture { name = name };
 			return Engine.MakeAsset(() => Prefab(path, name));
 		}
@@ -34,11 +33,17 @@ namespace Host
 			return go;
 		}
 
-		// A character: an Animation, and the bone chains down to both hands.
+		// A character: an Animation, and the bone chains down to both hands. The skeleton is in
+		// centimetres (player_D scaled 0.01) with the pelvis 1.6 m up, so the hands hold the racket
+		// and the ball at a player's height.
 		static void Character(GameObject go)
 		{
 			go.AddComponent<Animation>();
-			GameObject neck = Chain(go, Spine);
+			GameObject skeleton = SceneKit.Make("player_D", go);
+			skeleton.transform.localScale = new Vector3(0.01f, 0.01f, 0.01f);
+			GameObject pelvis = Chain(skeleton, "player/player Pelvis");
+			pelvis.transform.localPosition = new Vector3(0f, 160f, 0f);
+			GameObject neck = Chain(pelvis, "player Spine/player Spine1/player Neck");
 			Chain(neck, "player R Clavicle/player R UpperArm/player R Forearm/player R Hand/LaketPoint");
 			Chain(neck, "player L Clavicle/player L UpperArm/player L Forearm/player L Hand/player L Finger1");
 		}

@@ -83,8 +83,11 @@ namespace UnityEngine
 				Debug.LogWarning("The animation state " + animation + " could not be played because it couldn't be found!");
 				return false;
 			}
+			// As in Unity, a clip that is already playing goes on without rewinding.
+			float time;
+			playing.TryGetValue(animation, out time);
 			playing.Clear();
-			playing[animation] = 0f;
+			playing[animation] = time;
 			return true;
 		}
 		public void CrossFade(string animation) { Play(animation); }
