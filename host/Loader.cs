@@ -30,6 +30,8 @@ namespace Host
 				SceneKit.Make("laket_point", go);
 			}
 			else if (path.StartsWith("Prefab/GamePlay/background/")) Court(go, name);
+			// A weather box carries a label, so that `show` lists the boxes that are falling.
+			else if (path.StartsWith("Prefab/GamePlay/Weather/")) go.AddComponent<UILabel>().text = name;
 			return go;
 		}
 

@@ -448,6 +448,7 @@ public class ButtonClick : MonoBehaviour {
 			case "Set Info" :
 				Debug.Log("OK버튼 클릭");
 				GameManager.isFirst = false;
+				GameManager.p1Name = GameManager.playerName;
 				GameManager.SaveFiles();
 				GameManager.SaveOption();
 				SendMessage("MenuStart");

@@ -370,6 +370,8 @@ public class PlayManager : MonoBehaviour {
         GameObject field = (GameObject)(Resources.Load(backgroundLoadPath + GameManager.courtName));
         GameObject courtModal = Instantiate(field) as GameObject;
         courtModal.name = GameManager.courtName;
+        weather_System.SendMessage("SetPlayer", GameManager.controlPlayer);
+        weather_System.SendMessage(GameManager.courtName == "Snowforest" ? "CreateSnow" : "CreateRain");
 
         if(GameManager.beforeMenu == "Multi"){
             player1.SendMessage("SetMulti");

@@ -17,6 +17,7 @@ public class MenuTests
 		Assert.Contains("ui_Player_Name: ROGER", shown);
 		Assert.Contains("ui_player_Point: 0", shown);
 		Assert.StartsWith("ROGER/1/0/0", File.ReadAllText(s.SavePath("Player.xml")));
+		Assert.Equal("ROGER", GameManager.p1Name);
 		Assert.True(File.Exists(s.SavePath("Option.xml")));
 	}
 
