@@ -805,9 +805,9 @@ public class MenuManager : MonoBehaviour {
 		int winAmount3 = 15;
 		
 		if(GameManager.win_Ama < winAmount1){
-			// GameObject.Find returns only active objects, so this path has to stay active in the
-			// hierarchy or the lookup returns null.
-			GameObject.Find ("2 - Semi Pro Button/Lock").SetActive (true);
+			// Each lock is reached through its button, because GameObject.Find does not see a lock
+			// that an earlier visit set inactive.
+			GameObject.Find ("2 - Semi Pro Button").transform.Find ("Lock").gameObject.SetActive (true);
 			if(GameManager.language == "ENGLISH") {
 			ui_AmaWins.text = "AMA " + (winAmount1 - GameManager.win_Ama) + " WIN";
 			} else {
@@ -816,13 +816,13 @@ public class MenuManager : MonoBehaviour {
 			sprite_Semi.spriteName = "B_BUTTON12";
 			isSemi = false;
 		} else {
-			GameObject.Find ("2 - Semi Pro Button/Lock").SetActive (false);
+			GameObject.Find ("2 - Semi Pro Button").transform.Find ("Lock").gameObject.SetActive (false);
 			sprite_Semi.spriteName = "B_BUTTON9";
 			isSemi = true;
 		}
 		
 		if(GameManager.win_Semi < winAmount2){
-			GameObject.Find ("3 - Pro Button/Lock").SetActive (true);
+			GameObject.Find ("3 - Pro Button").transform.Find ("Lock").gameObject.SetActive (true);
 			if(GameManager.language == "ENGLISH") {
 			ui_SemiWins.text = "SEMI " + (winAmount2 - GameManager.win_Semi) + " WIN";
 			} else {
@@ -831,13 +831,13 @@ public class MenuManager : MonoBehaviour {
 			sprite_Pro.spriteName = "B_BUTTON12";
 			isPro = false;
 		} else {
-			GameObject.Find ("3 - Pro Button/Lock").SetActive (false);
+			GameObject.Find ("3 - Pro Button").transform.Find ("Lock").gameObject.SetActive (false);
 			sprite_Pro.spriteName = "B_BUTTON10";
 			isPro = true;
 		}
 		
 		if(GameManager.win_Pro < winAmount3){
-			GameObject.Find ("4 - World Button/Lock").SetActive (true);
+			GameObject.Find ("4 - World Button").transform.Find ("Lock").gameObject.SetActive (true);
 			if(GameManager.language == "ENGLISH") {
 			ui_ProWins.text = "PRO " + (winAmount3 - GameManager.win_Pro) + " WIN";
 			} else {
@@ -846,7 +846,7 @@ public class MenuManager : MonoBehaviour {
 			sprite_World.spriteName = "B_BUTTON12";
 			isWorld = false;
 		} else {
-			GameObject.Find ("4 - World Button/Lock").SetActive (false);
+			GameObject.Find ("4 - World Button").transform.Find ("Lock").gameObject.SetActive (false);
 			sprite_World.spriteName = "B_BUTTON11";
 			isWorld = true;
 		}

@@ -38,7 +38,7 @@ public class MatchTests
 
 	// Ends the point for the given side, as BallMove does: an OUT or a net counts for the side
 	// that must return (the server, while nobody has hit), and a second bounce for the other.
-	static string Point(Session s, string winner)
+	public static string Point(Session s, string winner)
 	{
 		string server = Player1.isServe ? "1P" : "2P";
 		GameObject.Find("0_game_manager").SendMessage("BallOUT", winner == server);
@@ -53,7 +53,7 @@ public class MatchTests
 		return shown + Host.Game.Show();
 	}
 
-	static string Points(Session s, string winners)
+	public static string Points(Session s, string winners)
 	{
 		string shown = "";
 		foreach (string w in winners.Split(' ')) shown = Point(s, w);

@@ -28,7 +28,17 @@ namespace UnityEngine
 			}
 		}
 
-		public int childCount { get { return children.Count; } }
+		// A child by name, or by a path of names; inactive children are found too.
+		public Transform Find(string name)
+		{
+			Transform t = this;
+			foreach (string part in name.Split('/'))
+			{
+				t = t.children.Find(c => c.gameObject.name == part);
+				if (t == null) return null;
+			}
+			return t;
+		}
 
 		public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
 		public Vector3 localEulerAngles { get { return localEuler; } set { localEuler = Normalize(value); } }
