@@ -33,6 +33,12 @@ public class GamePlayTests
 		Assert.Null(GameObject.Find("Start Camera"));
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Contains("snow(Clone): snow", play);
+		Vector3 start = PlayManager.player1.transform.position;
+		s.Run("drag MoveControl 80 0", "wait 0.5");
+		Vector3 moved = PlayManager.player1.transform.position;
+		Assert.True(moved.x > start.x + 0.5f);
+		s.Run("release MoveControl", "wait 0.5");
+		Assert.Equal(moved.x, PlayManager.player1.transform.position.x, 1);
 	}
 
 	[Fact]
