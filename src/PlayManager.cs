@@ -272,6 +272,7 @@ public class PlayManager : MonoBehaviour {
     void Awake(){
 		
 		setSmash = string.Empty;
+		isClick = "All";
 		
 		otherPlayer_GiveUp = false;
 
