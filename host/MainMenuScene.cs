@@ -32,6 +32,8 @@ namespace Host
 			Set(mm, "ui_SetInfo_OK", setInfoOK);
 			Button("OK Button", setInfoOK);
 			LanguageButtons(mm, setInfo, "info_");
+			// A language button relabels the smash range buttons too, so name entry has them as well.
+			SmashRangeButtons(setInfo);
 			Under(lang, setInfo, "nick_setNickNameLabel nick_nickNameLabel nick_languageLabel nick_makeInfoLabel");
 
 			// The top bar and the main menu.
@@ -49,12 +51,7 @@ namespace Host
 			Set(mm, "ui_Option", option);
 			Under(mm, option, "sl_Sound sl_BGM");
 			LanguageButtons(mm, option, "option_");
-			foreach (string b in new[] { "Beginner Button", "Expert Button" })
-			{
-				GameObject button = Button(b, option);
-				Make<UILabel>("Label", button);
-				Make<UISprite>("Sprite (B_BUTTON6)", button);
-			}
+			SmashRangeButtons(option);
 			Button("Reset Button", option);
 			Button("BACK Button", option);
 			Under(lang, option, "option_option option_Music option_Sound option_Language option_Reset option_SmashRange");
@@ -157,6 +154,16 @@ namespace Host
 				string key = prefix + language.Substring(0, 3);
 				Set(mm, key, Make<UILabel>(key, button));
 				Set(mm, key + "Sp", Make<UISprite>(key + "Sp", button));
+			}
+		}
+
+		static void SmashRangeButtons(GameObject panel)
+		{
+			foreach (string b in new[] { "Beginner Button", "Expert Button" })
+			{
+				GameObject button = Button(b, panel);
+				Make<UILabel>("Label", button);
+				Make<UISprite>("Sprite (B_BUTTON6)", button);
 			}
 		}
 

@@ -7,7 +7,9 @@ public class MenuTests
 	public void NameEntryAcceptsThreeToSevenCharactersAndSaves()
 	{
 		Session s = new Session();
-		s.Run("wait 10", "type ui_name RO");
+		s.Run("wait 10", "click Korean Button");
+		Assert.Contains("nick_setNickNameLabel: 이름 만들기", s.Show());
+		s.Run("type ui_name RO");
 		Assert.Contains("nothing named", s.Run("click OK Button"));
 		s.Run("type ui_name ROGERFED");
 		Assert.Contains("nothing named", s.Run("click OK Button"));
