@@ -20,7 +20,6 @@ namespace UnityEngine
 		// Every exception that a script threw, as it was printed.
 		public static readonly List<string> Exceptions = new List<string>();
 		public static bool QuitRequested;
-		public static int FrameCount;
 
 		internal static bool assetMode;
 		internal static float time, realTime;
@@ -49,7 +48,6 @@ namespace UnityEngine
 			QuitRequested = false;
 			pendingLevel = null;
 			time = realTime = 0f;
-			FrameCount = 0;
 			Time.timeScale = 1f;
 			Application.persistentDataPath = dataPath;
 			Application.loadedLevelName = "";
@@ -92,7 +90,6 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
-			FrameCount++;
 			time += Time.deltaTime;
 			realTime += FrameTime;
 			List<Component> all = AllComponents();

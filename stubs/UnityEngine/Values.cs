@@ -22,7 +22,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0f) { }
 		public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
 		public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
