@@ -172,9 +172,7 @@ namespace UnityEngine
 			return list;
 		}
 
-		internal static void Notify(Component c, string method) { Invoke(c, method); }
-
-		static void Invoke(Component c, string method)
+		internal static void Invoke(Component c, string method)
 		{
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb == null) return;
@@ -256,7 +254,7 @@ namespace UnityEngine
 		internal static void StopCoroutines(MonoBehaviour owner, string methodName)
 		{
 			foreach (Coroutine co in coroutines.ToArray())
-				if (co.owner == owner && (methodName == null || co.methodName == methodName)) Finish(co);
+				if (co.owner == owner && co.methodName == methodName) Finish(co);
 		}
 
 		static void Finish(Coroutine co) { co.done = true; coroutines.Remove(co); }

@@ -190,7 +190,7 @@ namespace UnityEngine
 			{
 				if (isEnabled == value) return;
 				isEnabled = value;
-				if (awoken && owner.activeInHierarchy) Engine.Notify(this, value ? "OnEnable" : "OnDisable");
+				if (awoken && owner.activeInHierarchy) Engine.Invoke(this, value ? "OnEnable" : "OnDisable");
 			}
 		}
 	}
