@@ -10,7 +10,14 @@ public class GamePlayTests
 	{
 		Session s = new Session("ROGER/5/3/9000\n0/0/0/0\n4/1\n0/0\nNone\n");
 		File.WriteAllText(s.SavePath("CourtLock.xml"), "Forest/False\nBeach/False\nCity/False\nRooftop/True\nMoon/True\nDesert/True\nCemetery/True\nSnowforest/False\nGym/True\nDock/True\nRandom/False\n");
-		s.Run("wait 10", "click 2 - SINGLE Button", "click OK Button", "click OK Button");
+		s.Run("wait 10");
+		return StartSingle(s, courtRights);
+	}
+
+	// From the main menu through the player, opponent and court select and the coin toss.
+	public static Session StartSingle(Session s, int courtRights = 0)
+	{
+		s.Run("click 2 - SINGLE Button", "click OK Button", "click OK Button");
 		for (int i = 0; i < courtRights; i++) s.Run("click Right Button");
 		s.Run("click OK Button", "wait 7");
 		Assert.Equal("GamePlay", Application.loadedLevelName);

@@ -91,7 +91,7 @@ public class TutorialTests
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 		Assert.Equal("None", GameManager.tutoClear);
 		Assert.Equal(0, GameManager.playerPoint);
-		s.Run("click 2 - SINGLE Button", "click OK Button", "click OK Button", "click OK Button", "wait 7", "wait 5", "click Skip Panel", "wait 1");
+		GamePlayTests.StartSingle(s).Run("wait 5", "click Skip Panel", "wait 1");
 		Assert.True(Player(PlayManager.player1).isServe);
 		s.Run("press SMASH Button");
 		Assert.True(PlayManager.player1.animation.IsPlaying("serve_ready"));
