@@ -36,8 +36,9 @@ namespace Host
 		}
 
 		// A character: an Animation, and the bone chains down to both hands. The skeleton is in
-		// centimetres (player_D scaled 0.01) with the pelvis 1.6 m up, so the hands hold the racket
-		// and the ball at a player's height.
+		// centimetres (player_D scaled 0.01) with the pelvis 1.6 m up, so the left hand holds the
+		// ball at a player's height. The right arm is raised 0.8 m more and holds the racket over
+		// the head, where a serve meets the ball and clears the net.
 		static void Character(GameObject go)
 		{
 			go.AddComponent<Animation>();
@@ -46,7 +47,9 @@ namespace Host
 			GameObject pelvis = Chain(skeleton, "player/player Pelvis");
 			pelvis.transform.localPosition = new Vector3(0f, 160f, 0f);
 			GameObject neck = Chain(pelvis, "player Spine/player Spine1/player Neck");
-			Chain(neck, "player R Clavicle/player R UpperArm/player R Forearm/player R Hand/LaketPoint");
+			GameObject arm = Chain(neck, "player R Clavicle");
+			arm.transform.localPosition = new Vector3(0f, 80f, 0f);
+			Chain(arm, "player R UpperArm/player R Forearm/player R Hand/LaketPoint");
 			Chain(neck, "player L Clavicle/player L UpperArm/player L Forearm/player L Hand/player L Finger1");
 		}
 

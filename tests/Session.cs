@@ -11,7 +11,7 @@ public sealed class Session
 	public readonly StringWriter Output = new StringWriter();
 	public readonly Game Game;
 
-	public Session(string playerXml = null)
+	public Session(string playerXml = null, int seed = 1)
 	{
 		if (playerXml != null)
 		{
@@ -19,7 +19,7 @@ public sealed class Session
 			File.WriteAllText(Path.Combine(Data, "save", "Player.xml"), playerXml);
 		}
 		Console.SetError(TextWriter.Null);
-		Game = new Game(Data, 1, Output);
+		Game = new Game(Data, seed, Output);
 	}
 
 	public string SavePath(string file) { return Path.Combine(Data, "save", file); }
@@ -41,9 +41,9 @@ public sealed class Session
 	public string Show() { return Run("show"); }
 
 	// From the title to the main menu with a profile named ROGER.
-	public static Session AtMainMenu(string playerXml = "ROGER/1/0/0\n0/0/0/0\n0/0\n0/0\nNone\n")
+	public static Session AtMainMenu(string playerXml = "ROGER/1/0/0\n0/0/0/0\n0/0\n0/0\nNone\n", int seed = 1)
 	{
-		Session s = new Session(playerXml);
+		Session s = new Session(playerXml, seed);
 		s.Run("wait 10");
 		return s;
 	}

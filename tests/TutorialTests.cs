@@ -45,7 +45,8 @@ public class TutorialTests
 	[Fact]
 	public void TheTutorialRunsToClearAndItsRewardIsPaidOnce()
 	{
-		Session s = Session.AtMainMenu();
+		// At seed 6 a demonstration serve struck from hand height would go into the net and stall.
+		Session s = Session.AtMainMenu(seed: 6);
 		s.Run("click 5 - Tutorial Button", "wait 20");
 		Assert.Equal("GamePlay", Application.loadedLevelName);
 		Assert.Equal("SUZY", GameManager.p1Model);
