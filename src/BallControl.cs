@@ -333,9 +333,9 @@ public class BallControl : MonoBehaviour
 	void SmashBall()
 	{//라켓과 공이 붙어 있을때
 		
-		if (GameObject.Find("ball_serve/ball_D/Tennis_ball"))
+		if (GameObject.Find("4_ball_serve/ball_D/Tennis_ball"))
 		{
-			GameObject.Find("ball_serve/ball_D/Tennis_ball").renderer.material.color = Color.white;
+			GameObject.Find("4_ball_serve/ball_D/Tennis_ball").renderer.material.color = Color.white;
 		}
 		
 		ball_serve.gameObject.SetActive(false);
@@ -499,12 +499,10 @@ public class BallControl : MonoBehaviour
 		// Reads smashName after the lob variants have been folded into "Lob", so the Lob case
 		// matches.
 		SmashEffectNSound(smashName);
-		// isServe is cleared here, so the 2P check below always sees !isServe as true, and Serve
-		// is sent as false.
+		// isServe is cleared only after the 2P check and the Serve message below have read it.
 		if (isServe)
 		{
 			moveX *= 0.8f;
-			isServe = false;
 		}
 		if(GameManager.beforeMenu != "Multi"){
 			if(smashPlayerName == "2P" && !isServe){
@@ -531,18 +529,17 @@ public class BallControl : MonoBehaviour
 			gameManager.SendMessage("PlayerChange");
 			ballPointCenter.SendMessage("Serve", isServe);
 		}
+		isServe = false;
 	}
 	
 	void SmashEffectNSound(string smashKind)
 	{//플레이어 행동에 따른 파티클 생성 + 사운드 재생
 		if(smashName == "Skill")
 		{
-			// Color takes components from 0 to 1. Values above 1 are passed through unchanged to
-			// the shader.
-			GameObject.Find("tennis_ball_trajectory").renderer.sharedMaterial.SetColor("_Emission", new Color(255, 0, 0));
+			GameObject.Find("tennis_ball_trajectory").renderer.sharedMaterial.SetColor("_Emission", new Color(1, 0, 0));
 		}
 		else{
-			GameObject.Find("tennis_ball_trajectory").renderer.sharedMaterial.SetColor("_Emission", new Color(0, 162, 255));
+			GameObject.Find("tennis_ball_trajectory").renderer.sharedMaterial.SetColor("_Emission", new Color(0, 162/255f, 1));
 		}
 		switch (smashKind)
 		{			

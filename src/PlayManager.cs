@@ -296,6 +296,7 @@ public class PlayManager : MonoBehaviour {
 		audio_Back = GameObject.Find("button_select_Back");
 		serveTime = GameObject.Find("serve_timeover");
 		weather_System = GameObject.Find("Weather System");
+		ma_Network = GameObject.Find("NetworkManager");
 
         ui_Popup.SetActive(false);
 
@@ -622,7 +623,7 @@ public class PlayManager : MonoBehaviour {
             // 타이머가 시간이 다 되었지만, 서브를 넣지 못했을 경우
             if(timer.animation.IsPlaying("timer") && serveCount >= 0 && !isPause){
 				serveCount += Time.deltaTime * 60;
-                if(serveCount >= 290 && serveCount < 291){
+                if(serveCount >= 290){
 					serveCount = -1;
 					audioPlay_Active = true;                  
 
@@ -2637,7 +2638,7 @@ public class PlayManager : MonoBehaviour {
     /// <summary>
     /// isPlayer false means this player gave up: the game score is set to 0-2 against the
     /// controlled side, so GameSet names the opponent winner. In the tutorial it just returns to
-    /// the menu. isPlayer true means the opponent left, and 1P is given the 2-0 win.
+    /// the menu. isPlayer true means the opponent left, and the controlled side is given the 2-0 win.
     /// </summary>
     void GiveUp(bool isPlayer){     
 		if(!isPlayer){
@@ -2666,9 +2667,15 @@ public class PlayManager : MonoBehaviour {
 			AudioPlay("OK");
 			isEnd = true;
 			isGameSet = true;
+			otherPlayer_GiveUp = true;
 			audio.clip = null;
-			player1SetPoint = 2;
-			player2SetPoint = 0;
+			if(GameManager.controlPlayer == "1P"){
+				player1SetPoint = 2;
+				player2SetPoint = 0;
+			}else{
+				player1SetPoint = 0;
+				player2SetPoint = 2;
+			}
 			GameSet();
 			Pause();
 		}

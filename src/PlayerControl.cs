@@ -2141,11 +2141,11 @@ public class PlayerControl : MonoBehaviour
 		if(animation.IsPlaying("sliding_stand_right_start"))
 		{
 			slidingLeft = false;
-			if(isSliding == 0 && GameManager.isSound)
+			if(isSliding == 0)
 			{
 				isSliding = 1;
 				LaketSoundCommand("nomal");
-				AudioSource.PlayClipAtPoint(audio_sliding, new Vector3(0, 0, 0), 0.3f);
+				if(GameManager.isSound)	AudioSource.PlayClipAtPoint(audio_sliding, new Vector3(0, 0, 0), 0.3f);
 			}
 				
 			if (isUp)
@@ -2178,11 +2178,11 @@ public class PlayerControl : MonoBehaviour
 		if(animation.IsPlaying("sliding_stand_left_start"))
 		{
 			slidingLeft = true;
-			if(isSliding == 0 && GameManager.isSound)
+			if(isSliding == 0)
 			{
 				isSliding = 1;
 				LaketSoundCommand("nomal");
-				AudioSource.PlayClipAtPoint(audio_sliding, new Vector3(0, 0, 0), 0.3f);
+				if(GameManager.isSound)	AudioSource.PlayClipAtPoint(audio_sliding, new Vector3(0, 0, 0), 0.3f);
 			}
 			
 			if(isUp)
@@ -2921,6 +2921,7 @@ public class PlayerControl : MonoBehaviour
 	void SetPlayerPosition(Vector3 otherPosition)
 	{
 		nextPosition = otherPosition;
+		transform.position = nextPosition;
 	}
 	
 	void SetPlayerRotation(Vector3 ohterRotation)

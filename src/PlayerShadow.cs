@@ -8,7 +8,7 @@ public class PlayerShadow : MonoBehaviour {
 		Debug.Log ("오브젝트 상위 : "+transform.parent.name);
 		
 		//자신의 상위 
-		parentObj = GameObject.Find (transform.parent.name +"/player_D/player");
+		parentObj = transform.parent.Find ("player_D/player").gameObject;
 	}
 	private void Update () {
 		// Follows the player's x and z but pins height just above ground level.

@@ -36,6 +36,42 @@ public class MatchTests
 		Assert.Contains("ui_player_Point: " + points.ToString("#,#"), s.Show());
 	}
 
+	[Fact]
+	public void AStruckServeKeepsTheLandingMarkerOnTheServeBoxUntilTheSwingEnds()
+	{
+		Session s = GamePlayTests.SingleMatch();
+		s.Run("wait 5", "click Skip Panel", "wait 1", "press SMASH Button", "wait 1.1", "press SMASH Button", "wait 0.5");
+		Assert.True(Player1.animation.IsPlaying("serve_smash"));
+		Assert.Equal(3.4f, Mathf.Abs(GameObject.Find("ball_point_0").transform.position.x), 1);
+		s.Run("wait 1");
+		Assert.Equal(0f, GameObject.Find("ball_point_0").transform.position.x, 1);
+	}
+
+	[Fact]
+	public void ASlideRunsOnToItsEndClipWithTheSoundSwitchedOff()
+	{
+		Session s = new Session("ROGER/5/3/9000\n0/0/0/0\n4/1\n0/0\nNone\n");
+		File.WriteAllText(s.SavePath("Option.xml"), "false/true/ENGLISH/Beginner\n");
+		s.Run("wait 10");
+		GamePlayTests.StartSingle(s);
+		s.Run("wait 5", "click Skip Panel", "wait 1");
+		bool ended = false;
+		for (int i = 0; i < 5000 && !ended && GameObject.Find("ui_Result_OK") == null; i++)
+		{
+			if (Player1.isServe && GameObject.Find("4_ball_serve") != null && !PlayManager.isEnd)
+				s.Run("press SMASH Button", "wait 1.1", "press SMASH Button");
+			else
+				s.Run("press SMASH Button");
+			for (int f = 0; f < 12 && !ended; f++)
+			{
+				s.Game.Frames(1);
+				foreach (GameObject p in new[] { PlayManager.player1, PlayManager.player2 })
+					ended |= p.animation.IsPlaying("sliding_stand_right_end") || p.animation.IsPlaying("sliding_stand_left_end");
+			}
+		}
+		Assert.True(ended);
+	}
+
 	// Ends the point for the given side, as BallMove does: an OUT or a net counts for the side
 	// that must return (the server, while nobody has hit), and a second bounce for the other.
 	public static string Point(Session s, string winner)
