@@ -234,12 +234,12 @@ public class MenuManager : MonoBehaviour {
 	/// values they fill in.
 	/// </summary>
 	void LoadProfile () {
+		GameManager.LoadOption ();
 		if(GameManager.isBGM){
 			audio_BGM.audio.Play();
 		}
 		ma_Langugae.SendMessage ("LanguageLoad");
 		GameManager.LoadStatus ();
-		GameManager.LoadOption ();
 		GameManager.LoadCharacter ();
 		GameManager.LoadCourt ();
 		GameManager.LoadTournamentStatus ();
@@ -391,6 +391,7 @@ public class MenuManager : MonoBehaviour {
 		if(audio_Tournament_Win.audio.isPlaying){
 			audio_Tournament_Win.audio.Stop();
 		}
+		isTournamentWin = false;
 		if(!audio_BGM.audio.isPlaying && GameManager.isBGM){
 			audio_BGM.audio.Play();
 		}
@@ -728,6 +729,7 @@ public class MenuManager : MonoBehaviour {
 			if (GameManager.isBGM) {
 				audio_BGM.audio.Stop ();
 				audio_Tournament_Win.audio.Play ();
+				isTournamentWin = true;
 			}
 			switch (GameManager.AIDifficulty) {
 			case "Ama" :
@@ -759,6 +761,7 @@ public class MenuManager : MonoBehaviour {
 			if (GameManager.isBGM) {
 				audio_BGM.audio.Stop ();
 				audio_Tournament_Win.audio.Play ();
+				isTournamentWin = true;
 			}
 			switch (GameManager.AIDifficulty) {
 			case "Ama" :n = 0;
@@ -933,8 +936,7 @@ public class MenuManager : MonoBehaviour {
 
 	void AudioPausePlay() {
 		if(GameManager.isBGM){
-			// isTournamentWin is never set in this file, so the BGM is the track that gets
-			// resumed.
+			// The tournament win music is resumed in place of the BGM while it is the track.
 			if(!isTournamentWin){
 				audio_BGM.audio.Play();
 			} else {

@@ -37,7 +37,7 @@ public class PopupText : MonoBehaviour {
 		switch(label){
 			case "Review" :
 				if(GameManager.language == "ENGLISH") {				
-					popupText = "PLEASE DO NOT WRITE A REVIEW OF THIS APP?"; 
+					popupText = "WOULD YOU WRITE A REVIEW OF THIS APP?"; 
 				} else if(GameManager.language == "KOREAN") {
 					popupText = "이 앱의 리뷰를 써주시겠어요?";					
 				} else {

@@ -81,7 +81,7 @@ public class SelectCourtManager : MonoBehaviour
 		
 		if(courtNumber==0){
 			leftButton.SetActive(false);
-			rightButton.SetActive(true);
+			rightButton.SetActive(maxCourtNumber > 1);
 			
 		}else if(courtNumber == maxCourtNumber-1){
 			

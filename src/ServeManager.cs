@@ -193,9 +193,8 @@ public class ServeManager : MonoBehaviour {
 	
 	//서브권 결정(코인 리셋)
 	void DecisionServe(){
-		// Random.Range with two ints returns 0, 1 or 2, so 1P serves for 0 and 1 and 2P for 2,
-		// about two times in three.
-		float ran = UnityEngine.Random.Range(0,3);
+		// A float range from 0 to 3, split at 1.5, gives each player the serve half the time.
+		float ran = UnityEngine.Random.Range(0f,3f);
 		if(ran <=1.5f){
 			servePlayer = "1P";
 		}else{

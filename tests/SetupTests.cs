@@ -61,4 +61,18 @@ public class SetupTests
 			Assert.Contains(GameManager.courtName, new[] { "Forest", "Beach", "City", "Moon" });
 		}
 	}
+
+	[Fact]
+	public void TheCoinTossGivesEachPlayerTheServeHalfTheTime()
+	{
+		Session s = WithLocks();
+		s.Run("click 2 - SINGLE Button", "click OK Button", "click OK Button", "click OK Button", "wait 1");
+		int firstPlayer = 0;
+		for (int i = 0; i < 200; i++)
+		{
+			GameObject.Find("ServeManager").SendMessage("DecisionServe");
+			if (GameManager.firstStrike == "1P") firstPlayer++;
+		}
+		Assert.InRange(firstPlayer, 80, 120);
+	}
 }
