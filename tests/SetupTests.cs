@@ -21,6 +21,7 @@ public class SetupTests
 		Session s = WithLocks();
 		s.Run("click 2 - SINGLE Button", "click Right Button", "drag SelectPlayerManager 30 0");
 		Assert.Contains("characterSelectName: YUI", s.Show());
+		Assert.True(GameObject.Find("YUI").animation.IsPlaying("stand"));
 		s.Run("click OK Button", "click Right Button", "click Right Button");
 		Assert.Contains("characterSelectName: NANA", s.Show());
 		s.Run("click OK Button", "click Right Button", "click OK Button");
