@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -6,24 +8,30 @@ public class MatchTests
 {
 	static PlayerControl Player1 { get { return PlayManager.player1.GetComponent<PlayerControl>(); } }
 
-	// Plays as a Beginner would: serve with two presses of SMASH, otherwise press SMASH often.
-	static void PlayToResult(Session s)
+	// Plays as a Beginner would: serve with two presses of SMASH, otherwise press SMASH every
+	// 0.2 s; stops on the frame that done turns true.
+	static void Play(Session s, Func<bool> done)
 	{
-		for (int i = 0; i < 5000 && GameObject.Find("ui_Result_OK") == null; i++)
+		for (int i = 0; i < 5000 && !done(); i++)
 		{
 			if (Player1.isServe && GameObject.Find("4_ball_serve") != null && !PlayManager.isEnd)
 				s.Run("press SMASH Button", "wait 1.1", "press SMASH Button");
 			else
-				s.Run("press SMASH Button", "wait 0.2");
+			{
+				s.Run("press SMASH Button");
+				for (int f = 0; f < 12 && !done(); f++) s.Game.Frames(1);
+			}
 		}
 	}
+
+	static bool AtResult() { return GameObject.Find("ui_Result_OK") != null; }
 
 	[Fact]
 	public void AMatchIsPlayedToItsResultAndTheRewardIsSaved()
 	{
 		Session s = GamePlayTests.SingleMatch();
 		s.Run("wait 5", "click Skip Panel", "wait 1");
-		PlayToResult(s);
+		Play(s, AtResult);
 		string result = s.Show();
 		bool won = GameManager.single_Win == 2;
 		Assert.Contains(won ? "ui_Result_Win: WIN" : "ui_Result_Lose: LOSE", result);
@@ -55,21 +63,9 @@ public class MatchTests
 		s.Run("wait 10");
 		GamePlayTests.StartSingle(s);
 		s.Run("wait 5", "click Skip Panel", "wait 1");
-		bool ended = false;
-		for (int i = 0; i < 5000 && !ended && GameObject.Find("ui_Result_OK") == null; i++)
-		{
-			if (Player1.isServe && GameObject.Find("4_ball_serve") != null && !PlayManager.isEnd)
-				s.Run("press SMASH Button", "wait 1.1", "press SMASH Button");
-			else
-				s.Run("press SMASH Button");
-			for (int f = 0; f < 12 && !ended; f++)
-			{
-				s.Game.Frames(1);
-				foreach (GameObject p in new[] { PlayManager.player1, PlayManager.player2 })
-					ended |= p.animation.IsPlaying("sliding_stand_right_end") || p.animation.IsPlaying("sliding_stand_left_end");
-			}
-		}
-		Assert.True(ended);
+		Func<bool> slideEnding = () => new[] { PlayManager.player1, PlayManager.player2 }.Any(p => p.animation.IsPlaying("sliding_stand_right_end") || p.animation.IsPlaying("sliding_stand_left_end"));
+		Play(s, () => slideEnding() || AtResult());
+		Assert.True(slideEnding());
 	}
 
 	// Ends the point for the given side, as BallMove does: an OUT or a net counts for the side
