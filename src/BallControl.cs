@@ -545,7 +545,7 @@ public class BallControl : MonoBehaviour
 		{			
 		case "Serve":
 			ball_play.SendMessage("UseSkill", false);
-			effectSmash = (GameObject) Instantiate(effect_smash_low_prefab) as GameObject;
+			effectSmash = (GameObject) Instantiate(effect_smash_low_prefab);
 			effectSmash.transform.position = ball_play.transform.position;
 			Destroy(effectSmash, 0.5f);
 			if(GameManager.isSound){
@@ -555,7 +555,7 @@ public class BallControl : MonoBehaviour
 			
 		case "Nomal":
 			ball_play.SendMessage("UseSkill", false);
-			effectSmash = (GameObject) Instantiate(effect_smash_low_prefab) as GameObject;
+			effectSmash = (GameObject) Instantiate(effect_smash_low_prefab);
 			effectSmash.transform.position = ball_play.transform.position;
 			Destroy(effectSmash, 0.5f);
 			if(GameManager.isSound){
@@ -565,7 +565,7 @@ public class BallControl : MonoBehaviour
 			
 		case "Sliding":
 			ball_play.SendMessage("UseSkill", false);
-			effectSmash = (GameObject) Instantiate(effect_smash_low_prefab) as GameObject;
+			effectSmash = (GameObject) Instantiate(effect_smash_low_prefab);
 			effectSmash.transform.position = ball_play.transform.position;
 			Destroy(effectSmash, 0.5f);
 			if(GameManager.isSound){
@@ -574,7 +574,7 @@ public class BallControl : MonoBehaviour
 			break;
 			
 		case "Jump":
-			effectSmash = (GameObject) Instantiate(effect_smash_jump_prefab) as GameObject;
+			effectSmash = (GameObject) Instantiate(effect_smash_jump_prefab);
 			effectSmash.transform.position = ball_play.transform.position;
 			Destroy(effectSmash, 0.6f);
 			ball_play.SendMessage("UseSkill", false);
@@ -599,7 +599,7 @@ public class BallControl : MonoBehaviour
 			
 		case "Skill":
 			GameObject effectClone;
-			effectClone = (GameObject) Instantiate(effect_crash_prefab) as GameObject;
+			effectClone = (GameObject) Instantiate(effect_crash_prefab);
 			effectClone.transform.position = ball_play.transform.position;
 			Destroy(effectClone, 0.55f);
 			ball_play.SendMessage("UseSkill", true);
@@ -609,7 +609,7 @@ public class BallControl : MonoBehaviour
 			break;
 		
 		case "SmashFail":
-			effectSmash = (GameObject) Instantiate(effect_smash_jump_prefab) as GameObject;
+			effectSmash = (GameObject) Instantiate(effect_smash_jump_prefab);
 			effectSmash.transform.position = ball_play.transform.position;
 			Destroy(effectSmash, 0.6f);
 			ball_play.SendMessage("UseSkill", false);

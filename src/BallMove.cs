@@ -375,7 +375,7 @@ public class BallMove : MonoBehaviour
 				moveY -= 0.02f;
 				isFirstBounce = false;
 				GameObject effectClone;
-				effectClone = (GameObject) Instantiate(effect_round_prefab) as GameObject;
+				effectClone = (GameObject) Instantiate(effect_round_prefab);
 				effectClone.transform.position = new Vector3(transform.position.x, 0.1f, transform.position.z);
 				Destroy(effectClone, 0.6f);
 				if (!isballBounce && GameManager.isSound)

@@ -467,10 +467,8 @@ public class GameManager : MonoBehaviour {
 		TextAsset tet = (TextAsset)Resources.Load ("SettingText/TournamentStatus");
 		StringReader sr = new StringReader (tet.text);
 		while (sr.Peek()>0) {
-			string temp_str = sr.ReadLine();
-			
 			//리스트에 계속 기록함
-			tourStatus.Add (temp_str);
+			tourStatus.Add (sr.ReadLine());
 		}
 	}
 
@@ -668,8 +666,7 @@ public class GameManager : MonoBehaviour {
 			}
 
 			//AI 사람 정보를 불러옴(tourStatus)
-			string tourString = tourStatus[seq].ToString();
-			string[] tourStatusString = tourString.Split('/');
+			string[] tourStatusString = tourStatus[seq].ToString().Split('/');
 			p2_Serve = int.Parse (tourStatusString[0]);
 			p2_Power = int.Parse (tourStatusString[1]);
 			p2_Level = int.Parse (tourStatusString[2]);

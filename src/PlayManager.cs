@@ -671,7 +671,7 @@ public class PlayManager : MonoBehaviour {
                 player1Cam.depth = 1;
                 player2Cam.depth = 0;
                 player1Cam.transform.localPosition = new Vector3(3, 0.6f, -3);
-                player1Cam_D.transform.localPosition = new Vector3((float)0, 0.6f, 0);
+                player1Cam_D.transform.localPosition = new Vector3(0, 0.6f, 0);
                 pointCam_End = new Vector3(0, 0.6f , 5);
             }
 
@@ -1587,7 +1587,7 @@ public class PlayManager : MonoBehaviour {
         }
         if (player == "2P")
         {
-            ui_player2_point.text = "A"; ;
+            ui_player2_point.text = "A";
         }
     }
 
@@ -2041,9 +2041,9 @@ public class PlayManager : MonoBehaviour {
                 player1Cam.depth = 1;
                 player2Cam.depth = 0;
                 player1Cam.transform.localPosition = new Vector3(2, 1, 2.5f);
-                player1Cam_D.transform.localPosition = new Vector3((float)0, (float)0.8, 0);
+                player1Cam_D.transform.localPosition = new Vector3(0, 0.8f, 0);
                 player2Cam.transform.localPosition = new Vector3(2, 1, 2.5f);
-                player2Cam_D.transform.localPosition = new Vector3((float)0, (float)0.8, 0);
+                player2Cam_D.transform.localPosition = new Vector3(0, 0.8f, 0);
                 camPlay = 1;
                 break;
             case 2:

@@ -659,7 +659,7 @@ public class PlayerControl : MonoBehaviour
 				// s.
 				if(AImove < 7)
 				{
-					int random = (int)Random.Range(0, 8);
+					int random = Random.Range(0, 8);
 					
 					// random is 0 to 7, so it always indexes one of the eight shuffled entries;
 					// the entry names a ball_point object.

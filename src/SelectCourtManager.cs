@@ -44,7 +44,7 @@ public class SelectCourtManager : MonoBehaviour
 				// duplicate cards.
 				if(!GameObject.Find("Court_"+maxCourtNumber))
 				{
-					GameObject cou = (GameObject)Instantiate(ui_Court) as GameObject;
+					GameObject cou = (GameObject)Instantiate(ui_Court);
 					cou.name = "Court_"+maxCourtNumber;
 					cou.transform.parent = GameObject.Find("Panel(Select-Court)/Panel/Grid").transform;
 					cou.SetActive(true);

@@ -44,7 +44,7 @@ public class StoreCourtManager : MonoBehaviour {
 			// Skips the last entry of courts, so cards number Count-1.
 			if(!GameObject.Find("Court_"+maxCourtNumber) && maxCourtNumber<GameManager.courts.Count-1)
 			{
-				GameObject cou = (GameObject)Instantiate(ui_Court) as GameObject;
+				GameObject cou = (GameObject)Instantiate(ui_Court);
 				cou.name = "Court_"+maxCourtNumber;
 				cou.transform.parent = GameObject.Find("Panel(Store - Court)/Panel/Grid").transform;
 				cou.SetActive(true);
