@@ -6,7 +6,7 @@ public class BallControl : MonoBehaviour
 	public GameObject Player1;
 	public GameObject Player2;
 	public GameObject smashPlayer;
-	private GameObject Player;
+	private GameObject serveHand;
 	private GameObject laketPoint;
 	private GameObject ball_serve;
 	private GameObject ball_play;
@@ -116,7 +116,7 @@ public class BallControl : MonoBehaviour
 
 		// The path relies on smashPlayer being set. If player is neither "1P" nor "2P",
 		// smashPlayer keeps its earlier value or the value from the inspector.
-		Player = GameObject.Find(smashPlayer.name + "/player_D/player/player Pelvis/player Spine/player Spine1/player Neck/player L Clavicle/player L UpperArm/player L Forearm/player L Hand/player L Finger1");
+		serveHand = GameObject.Find(smashPlayer.name + "/player_D/player/player Pelvis/player Spine/player Spine1/player Neck/player L Clavicle/player L UpperArm/player L Forearm/player L Hand/player L Finger1");
 	}
 
 	void ServeStart()
@@ -143,7 +143,7 @@ public class BallControl : MonoBehaviour
 		{//위치 이동 힘 공작용
 			ball_serve.gameObject.SetActive(false);		//공 안보이기
 			ball_play.renderer.enabled = true;
-			ball_play.transform.position = new Vector3(Player.transform.position.x, Player.transform.position.y - 0.1f, Player.transform.position.z);
+			ball_play.transform.position = new Vector3(serveHand.transform.position.x, serveHand.transform.position.y - 0.1f, serveHand.transform.position.z);
 		}
 	}
 

@@ -14,20 +14,20 @@ public class ButtonSend : MonoBehaviour
 		this.isDrag = true;
 	}
 
-	private void OnPress(bool isClick)
+	private void OnPress(bool isDown)
 	{
-		Debug.Log("버튼 클릭 : " + base.name + " / " + isClick);
+		Debug.Log("버튼 클릭 : " + base.name + " / " + isDown);
 		if (!this.isDrag)
 		{
 			// Shot buttons fire on press down for quick response; all others fire on release.
 			if (base.name != "SMASH Button" && base.name != "VALLEY Button" && base.name != "LOB Button" && base.name != "SKILL Button(ON)")
 			{
-				if (!isClick)
+				if (!isDown)
 				{
 					ButtonClick.Click(base.name);
 				}
 			}
-			else if (isClick)
+			else if (isDown)
 			{
 				ButtonClick.Click(base.name);
 			}

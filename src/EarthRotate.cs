@@ -4,7 +4,7 @@ public class EarthRotate : MonoBehaviour {
 	/// <summary>
 	/// Pivot point for the spin, used as a world-space position by RotateAround.
 	/// </summary>
-	Vector3 localPosition = new Vector3(0, 0, -1.8f);
+	Vector3 pivot = new Vector3(0, 0, -1.8f);
 
 	void Start() {
 		transform.localScale = new Vector3(0.97f, 0.97f, 0.97f);
@@ -12,6 +12,6 @@ public class EarthRotate : MonoBehaviour {
 	
 	void Update() {
 		// Turns 0.3 degrees per second about the vertical axis, independent of frame rate.
-		transform.RotateAround(localPosition, Vector3.up, Time.deltaTime * 0.3f);
+		transform.RotateAround(pivot, Vector3.up, Time.deltaTime * 0.3f);
 	}
 }

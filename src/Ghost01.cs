@@ -4,7 +4,7 @@ public class Ghost01 : MonoBehaviour {
 	
 	bool isUp;
 	float positionY;
-	float nowPositionY;
+	float startPositionY;
 	
 	Texture ghost1;
 	Texture ghost2;
@@ -18,7 +18,7 @@ public class Ghost01 : MonoBehaviour {
 	
 	void Start () {
 		isUp = false;
-		nowPositionY = transform.position.y;
+		startPositionY = transform.position.y;
 		positionY = 0;
 		// Matches the frame set in Start, so the first swap shows frame 2.
 		ghostCount = 1;
@@ -72,6 +72,6 @@ public class Ghost01 : MonoBehaviour {
 			positionY -= Time.deltaTime;
 			if(positionY < -0.5f) { isUp = true; }
 		}
-		transform.position = new Vector3(transform.position.x,nowPositionY+positionY,transform.position.z);
+		transform.position = new Vector3(transform.position.x,startPositionY+positionY,transform.position.z);
 	}
 }

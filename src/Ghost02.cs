@@ -4,7 +4,7 @@ public class Ghost02 : MonoBehaviour {
 	
 	bool isUp;
 	float positionY;
-	float nowPositionY;
+	float startPositionY;
 	
 	Texture ghost1;
 	Texture ghost2;
@@ -19,7 +19,7 @@ public class Ghost02 : MonoBehaviour {
 	void Start () {
 		// Starts moving up, opposite to Ghost01, which starts moving down.
 		isUp = true;
-		nowPositionY = transform.position.y;
+		startPositionY = transform.position.y;
 		positionY = 0;
 		// Matches the frame set in Start, so the first swap shows frame 2.
 		ghostCount = 1;
@@ -73,6 +73,6 @@ public class Ghost02 : MonoBehaviour {
 			positionY -= Time.deltaTime;
 			if(positionY < -0.5f) { isUp = true; }
 		}
-		transform.position = new Vector3(transform.position.x,nowPositionY+positionY,transform.position.z);
+		transform.position = new Vector3(transform.position.x,startPositionY+positionY,transform.position.z);
 	}
 }

@@ -1360,8 +1360,8 @@ public class PlayManager : MonoBehaviour {
     /// <summary>
     /// 세트 포인트 상황에 계산
     /// </summary>
-    /// <param name="player1">player2 일 경우 false</param>
-    void SetChange(bool player1)
+    /// <param name="player1Won">player2 일 경우 false</param>
+    void SetChange(bool player1Won)
     {
         // Ends a game. The winner gains a game point and the point and deuce state are cleared.
         // The match ends after 5 games, or as soon as one side leads by 2 (2-0 after two games,
@@ -1369,7 +1369,7 @@ public class PlayManager : MonoBehaviour {
         // possible through game 5.
         int setDistance;
 
-        if (player1 == true)
+        if (player1Won == true)
         {
             player1SetPoint++;
         }
@@ -1598,8 +1598,8 @@ public class PlayManager : MonoBehaviour {
     /// </summary>
     void GamePointCamera(string pointPlayer)
     {
-        int num = Random.Range(1, 6);
-        if (num > 3 && GameManager.beforeMenu != "Tutorial")
+        int cameraRoll = Random.Range(1, 6);
+        if (cameraRoll > 3 && GameManager.beforeMenu != "Tutorial")
         {
             Debug.LogError("카메라 변경");
             pointCamActive = true;
@@ -1608,8 +1608,8 @@ public class PlayManager : MonoBehaviour {
             {
                 if (!player2.animation.IsPlaying("smash_skill_take_failure_forhand") && !player2.animation.IsPlaying("smash_skill_take_failure_backhand"))
                 {
-                    int num2 = Random.Range(1, 4);
-                    switch (num2)
+                    int shotRoll = Random.Range(1, 4);
+                    switch (shotRoll)
                     {
                         case 1:
                             player1Cam.transform.localPosition = new Vector3(0, 1, 3);
@@ -1660,8 +1660,8 @@ public class PlayManager : MonoBehaviour {
             {
                 if (!player1.animation.IsPlaying("smash_skill_take_failure_forhand") && !player1.animation.IsPlaying("smash_skill_take_failure_backhand"))
                 {
-                    int num2 = Random.Range(1, 4);
-                    switch (num2)
+                    int shotRoll = Random.Range(1, 4);
+                    switch (shotRoll)
                     {
                         case 1:
                             player2Cam.transform.localPosition = new Vector3(0, 1, 3);
@@ -1920,9 +1920,9 @@ public class PlayManager : MonoBehaviour {
     /// Used after a first fault. The next serve is set up unless the match was given up in the
     /// meantime.
     /// </summary>
-    IEnumerator ServeFailureDelay(int timer)
+    IEnumerator ServeFailureDelay(int delay)
     {
-        yield return new WaitForSeconds(timer);
+        yield return new WaitForSeconds(delay);
 		if(!isGiveup){
 			Reset(false);
 		}		
@@ -2311,10 +2311,10 @@ public class PlayManager : MonoBehaviour {
 
     
 
-     IEnumerator CameraDelay(float timer, int first)
+     IEnumerator CameraDelay(float delay, int first)
     {
         delaySignal = true;
-        yield return new WaitForSeconds(timer);
+        yield return new WaitForSeconds(delay);
         if (first == 0)
         {
             camPlay = 2;
@@ -2488,11 +2488,11 @@ public class PlayManager : MonoBehaviour {
     /// Starts a skill smash. The rally ball stops its normal motion and is drawn toward the racket
     /// point at 10 units/s for 0.3 s. For 1P the close-up camera also runs.
     /// </summary>
-    void SkillSmash(string name)
+    void SkillSmash(string playerNumber)
     {
         ballComeSpeed = 10;
         isSkill = true;
-        if (name == "1P")
+        if (playerNumber == "1P")
         {
             skillCounter = 0;
             isPlayerSkill = true;
@@ -2500,7 +2500,7 @@ public class PlayManager : MonoBehaviour {
         
         SlowMotion();
         ballPlay.SendMessage("BallMoving", false);
-        Debug.Log("(매니져) 스킬 스매시 발동 : " + name + "/" + isPlayerSkill);
+        Debug.Log("(매니져) 스킬 스매시 발동 : " + playerNumber + "/" + isPlayerSkill);
         StartCoroutine(SkillSmashSlowDelay());
     }
     /// <summary>

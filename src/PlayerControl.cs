@@ -195,10 +195,10 @@ public class PlayerControl : MonoBehaviour
 		// under that name.
 		while (sr.Peek() > 0)
 		{
-			string name = sr.ReadLine();
+			string clipName = sr.ReadLine();
 			
-			AnimationClip clip = (AnimationClip)Resources.Load(aniFolder + name, typeof(AnimationClip));
-			animation.AddClip(clip, name);
+			AnimationClip clip = (AnimationClip)Resources.Load(aniFolder + clipName, typeof(AnimationClip));
+			animation.AddClip(clip, clipName);
 		}
 		
 		move_effect_prefab = (GameObject)Resources.Load(effectLoadPath + "effect_move");
@@ -1369,8 +1369,8 @@ public class PlayerControl : MonoBehaviour
 		
 						// Only the suffix after '-' matters here; it is always 1, 2 or 3, matching
 						// the switch below.
-						string[] num = noSmasAni[2].ToString().Split('-');
-						int ani = int.Parse(num[1]);
+						string[] parts = noSmasAni[2].ToString().Split('-');
+						int ani = int.Parse(parts[1]);
 		
 		
 						switch(ani)
@@ -1818,9 +1818,8 @@ public class PlayerControl : MonoBehaviour
 	
 	void PlayerSmash()
 	{
-		// This local hides the field of the same name. The field only blocks repeat swings until
-		// the animation ends; this local decides whether the ball is hit.
-		bool isPlaySmash = false;
+		// Whether this swing hits the ball; the field isPlaySmash only blocks repeat swings.
+		bool isBallHit = false;
 		
 		// Only a normal shot may use the widened sliding reach.
 		if(smashName != "Nomal")
@@ -1846,7 +1845,7 @@ public class PlayerControl : MonoBehaviour
 							// shots, 3 for lob and volley.
 							if(ballPlay.transform.position.y < smashHight)
 							{
-								isPlaySmash = true;
+								isBallHit = true;
 							}
 						}
 					}
@@ -1862,7 +1861,7 @@ public class PlayerControl : MonoBehaviour
 						{
 							if(ballPlay.transform.position.y < smashHight)
 							{
-								isPlaySmash = true;
+								isBallHit = true;
 							}
 						}
 					}
@@ -1877,23 +1876,23 @@ public class PlayerControl : MonoBehaviour
 			{
 				// During the return of serve, a human receiver standing inside 8.3 of the net is
 				// called a MISS and the hit is cancelled.
-				if(!isAI && serveTime && isPlaySmash)
+				if(!isAI && serveTime && isBallHit)
 				{
 					if(transform.position.z > -8.3f)
 					{
 						gameManager.SendMessage("PlayerMISS");
-						isPlaySmash = false;
+						isBallHit = false;
 					}
 				}
 			}
 			else
 			{
-				if(!isAI && serveTime && isPlaySmash)
+				if(!isAI && serveTime && isBallHit)
 				{
 					if(transform.position.z < 8.3f)
 					{
 						gameManager.SendMessage("PlayerMISS");
-						isPlaySmash = false;
+						isBallHit = false;
 					}
 				}
 			}
@@ -1909,7 +1908,7 @@ public class PlayerControl : MonoBehaviour
 
 		
 		//중앙에서 때리면 NET
-		if(isPlaySmash)
+		if(isBallHit)
 		{
 			// Hitting from closer than z 9, or -7 for the lower player, is flagged as a net shot.
 			if(isUp)
@@ -1933,7 +1932,7 @@ public class PlayerControl : MonoBehaviour
 		// 0.144.
 		slidingSpeed = 0.16f - (slidingSpeed * 0.1f);
 		
-		if(BallControl.smashName == "Skill" && isPlaySmash)
+		if(BallControl.smashName == "Skill" && isBallHit)
 		{
 			if(smashName != "Skill")
 			{
@@ -2039,7 +2038,7 @@ public class PlayerControl : MonoBehaviour
 		
 		otherPlayer.SendMessage("SetPlayerSmashAngle", angleNumber);
 		
-		if(isPlaySmash)
+		if(isBallHit)
 		{
 			// The count grows while it is at most stamina, so it stops at stamina+1. One step past
 			// that lowers the speed factor slightly below 0.7.
@@ -2854,11 +2853,11 @@ public class PlayerControl : MonoBehaviour
         }
 	}
 	
-	void LaketSoundCommand(string name)
+	void LaketSoundCommand(string soundName)
 	{
 		if(GameManager.isSound)
 		{
-			laket.SendMessage("AudioPlay", name);
+			laket.SendMessage("AudioPlay", soundName);
 		}
 	}
 	

@@ -90,8 +90,8 @@ public class RainManager : MonoBehaviour {
 		downSpeed = 3f;
 		delayTime = 120f;
 		
-		GameObject myRain = (GameObject)Resources.Load("Prefab/GamePlay/Weather/snow");
-		rainBox = Instantiate(myRain) as GameObject;
+		GameObject mySnow = (GameObject)Resources.Load("Prefab/GamePlay/Weather/snow");
+		rainBox = Instantiate(mySnow) as GameObject;
 		rainBox.transform.position = new Vector3(0, 40, 0);
 		if(controlPlayer =="1P"){
 			rainBox.transform.eulerAngles = new Vector3(0, 0, 0);

@@ -9,7 +9,7 @@ public class StrawRotation : MonoBehaviour {
 	float waitTimer;	// 기다리는 시간.
 	float timerCount;	// 카운트할 시간.
 	bool moveStraw;		// 지푸라기 이동시작.
-	bool timer;			// 기다리는 타이머
+	bool isWaiting;			// 기다리는 타이머
 	bool isUp;
 	float moveSpeed;	// 지푸라기 이동 속도
 	float strawUp;
@@ -17,7 +17,7 @@ public class StrawRotation : MonoBehaviour {
 	void Start () {
 		waitTimer = 0;
 		moveStraw = false;
-		timer = false;
+		isWaiting = false;
 
 		Debug.Log("포지션 : " + transform.position);
 
@@ -59,14 +59,14 @@ public class StrawRotation : MonoBehaviour {
 			if(transform.position.x > 22)
 			{
 				Debug.Log("짚 넘어갔음");
-				timer = false;
+				isWaiting = false;
 				moveStraw = false;
 				transform.position = new Vector3(-30, transform.position.y, transform.position.z);
 			}
 		}
 		else
 		{
-			if(!timer)
+			if(!isWaiting)
 			{
 				WaitTime();
 			}
@@ -87,7 +87,7 @@ public class StrawRotation : MonoBehaviour {
 		moveSpeed = Random.Range(8, 10);
 		waitTimer = Random.Range(120, 300);
 		Debug.Log("대기시간 : " + waitTimer);
-		timer = true;
+		isWaiting = true;
 	}
 
 	void TimeCount()
