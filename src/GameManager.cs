@@ -274,7 +274,7 @@ public class GameManager : MonoBehaviour {
 		TextAsset tet = (TextAsset)Resources.Load ("SettingText/Charecter");
 		StringReader sr = new StringReader (tet.text);
 		
-		float cha_ani = 0;
+		float cha_posX = 0;
 		// Random.Range with ints excludes the upper bound, so this picks a racket from Laket_1 to
 		// Laket_5. All menu characters share it.
 		int rand = Random.Range (1, 6);
@@ -319,9 +319,9 @@ public class GameManager : MonoBehaviour {
 				GameObject c_ch = (GameObject)Resources.Load (p_pre + temp_ch[0]);
 				GameObject cha = Instantiate (c_ch) as GameObject;
 				cha.name = temp_ch[0];
-				// Each model is placed 5 units further along negative x (0, -5, -10, ...). cha_ani
+				// Each model is placed 5 units further along negative x (0, -5, -10, ...). cha_posX
 				// also names the racket.
-				cha.transform.position = new Vector3(cha_ani, 0, 0);
+				cha.transform.position = new Vector3(cha_posX, 0, 0);
 				cha.transform.eulerAngles = new Vector3(0, 0, 0);
 				
 				TextAsset tet2 = (TextAsset)Resources.Load ("SettingText/MainMenuAni");
@@ -335,13 +335,13 @@ public class GameManager : MonoBehaviour {
 				//라켓 설정
 				GameObject cla = (GameObject)Resources.Load ("Prefab/GamePlay/Laket/" + la_pre, typeof(GameObject));
 				GameObject ra = Instantiate (cla) as GameObject;
-				ra.name = "Laket_" + cha_ani;
+				ra.name = "Laket_" + cha_posX;
 				// This hierarchy path has to match the character prefab's bone names exactly, or
 				// Find returns null.
 				ra.transform.parent = GameObject.Find(cha.name + "/player_D/player/player Pelvis/player Spine/player Spine1/player Neck/player R Clavicle/player R UpperArm/player R Forearm/player R Hand/LaketPoint").transform;
 				ra.transform.localPosition = new Vector3(-2, 0, -7);
 				ra.transform.localEulerAngles = new Vector3(0, 0, 0);
-				cha_ani -= 5;
+				cha_posX -= 5;
 			}
 			p++;
 		}
@@ -516,8 +516,8 @@ public class GameManager : MonoBehaviour {
 		StreamWriter sw2 = new StreamWriter(fs2);
 		// Each entry is written as "name/bool", one per line, in list order. The load merge
 		// depends on that order.
-		foreach (string sw in characterLock) {
-			sw2.WriteLine(sw);
+		foreach (string lock_str in characterLock) {
+			sw2.WriteLine(lock_str);
 		}
 		
 		sw2.Close();
@@ -530,8 +530,8 @@ public class GameManager : MonoBehaviour {
 		}
 		FileStream fs3 = new FileStream (path3,FileMode.Create,FileAccess.Write);
 		sw2 = new StreamWriter(fs3);
-		foreach (string sw in courtLock ) {
-			sw2.WriteLine(sw);
+		foreach (string lock_str in courtLock ) {
+			sw2.WriteLine(lock_str);
 		}
 		
 		sw2.Close();

@@ -121,7 +121,7 @@ public class MenuManager : MonoBehaviour {
 
 
 
-	string isPoint;
+	string pointDirection;
 	int pointDistance;
 
 	bool isFirst;
@@ -363,7 +363,7 @@ public class MenuManager : MonoBehaviour {
 
 		ui_Player_Name.text = GameManager.playerName;
 		// The counter starts equal to the stored points, so nothing animates until a reward or a
-		// purchase sets isPoint.
+		// purchase sets pointDirection.
 		playerPointCount = GameManager.playerPoint;
 		ui_player_level.text = GameManager.playerLevel.ToString();
 	}
@@ -437,7 +437,7 @@ public class MenuManager : MonoBehaviour {
 
 	void PlayerStatus () {
 		// 포인트 증감 표시
-		if(isPoint == "UP"){
+		if(pointDirection == "UP"){
 			if(playerPointCount < GameManager.playerPoint){
 				// Counts the displayed points toward GameManager.playerPoint in steps of a
 				// fiftieth of the gap, never less than 1, so any change finishes in about 50
@@ -450,7 +450,7 @@ public class MenuManager : MonoBehaviour {
 			// the stored value before the tournament or tutorial follow-up runs.
 			if(playerPointCount >= GameManager.playerPoint){
 				playerPointCount = GameManager.playerPoint;
-				isPoint = "NULL";
+				pointDirection = "NULL";
 				if(GameManager.beforeMenu == "Tournament"){
 					StartCoroutine( TournamentEnd() );
 				}
@@ -460,7 +460,7 @@ public class MenuManager : MonoBehaviour {
 					GameManager.SaveFiles();
 				}
 			}
-		} else if(isPoint == "Down"){
+		} else if(pointDirection == "Down"){
 			if(playerPointCount > GameManager.playerPoint){
 				// Mirrors the count-up: steps of the gap divided by 50, at least 1, clamped on the
 				// next check.
@@ -469,7 +469,7 @@ public class MenuManager : MonoBehaviour {
 			
 			if(playerPointCount <= GameManager.playerPoint){
 				playerPointCount = GameManager.playerPoint;
-				isPoint = "NULL";
+				pointDirection = "NULL";
 				if(GameManager.beforeMenu == "Tournament"){
 					// After an entry fee is paid from the tournament path, the bracket opens only
 					// once the count-down has finished.
@@ -614,29 +614,29 @@ public class MenuManager : MonoBehaviour {
 		GameObject.Find(GameManager.p2Model).animation.Play("stand");
 		
 		// 캠위치 및 캐릭터 방향 설정
-		int a = 0;
+		int p1ModelIndex = 0;
 		foreach(string cha in GameManager.characters){
 			// Each entry has the form "model/...". Only the part before the first "/" is compared.
-			string[] dd = cha.Split("/"[0]);
-			if( GameManager.p1Model == dd[0]){
+			string[] chaParts = cha.Split("/"[0]);
+			if( GameManager.p1Model == chaParts[0]){
 				break;
 			} else {
-				a++;
+				p1ModelIndex++;
 			}
 		}
-		coin_1P_Cam.transform.position = new Vector3((a * -5), 1.5f, 3.5f);
+		coin_1P_Cam.transform.position = new Vector3((p1ModelIndex * -5), 1.5f, 3.5f);
 		coin_1P_Cam.transform.eulerAngles = new Vector3(0 ,180, 0);
 		
-		int b = 0;
+		int p2ModelIndex = 0;
 		foreach(string cha in GameManager.characters){
-			string[] dd = cha.Split("/"[0]);
-			if( GameManager.p2Model == dd[0]){
+			string[] chaParts = cha.Split("/"[0]);
+			if( GameManager.p2Model == chaParts[0]){
 				break;
 			} else {
-				b++;
+				p2ModelIndex++;
 			}
 		}		
-		coin_2P_Cam.transform.position = new Vector3((b * -5), 1.5f, 3.5f);
+		coin_2P_Cam.transform.position = new Vector3((p2ModelIndex * -5), 1.5f, 3.5f);
 		coin_2P_Cam.transform.eulerAngles = new Vector3(0 ,180, 0);
 		
 		GameObject.Find(GameManager.p1Model).transform.eulerAngles = new Vector3(0, 0, 0);
@@ -665,8 +665,8 @@ public class MenuManager : MonoBehaviour {
 	void RandomAISelect () {
 		// Picks a random model from the whole character list. Random.Range with int arguments
 		// excludes the upper bound.
-		string[] ss = GameManager.characters[Random.Range(0, GameManager.characters.Count)].ToString().Split ("/"[0]);
-		GameManager.p2Model = ss[0];
+		string[] chaParts = GameManager.characters[Random.Range(0, GameManager.characters.Count)].ToString().Split ("/"[0]);
+		GameManager.p2Model = chaParts[0];
 		GameManager.Set2PStatus ();
 	}
 
@@ -677,7 +677,7 @@ public class MenuManager : MonoBehaviour {
 		// These two strings are not the same.
 		GameManager.nowMenu = "Tornament";
 
-		bool isTutorial = false;
+		bool isNewTournament = false;
 
 		ui_SelectCourt.SetActive (false);ui_SelectPlayer.SetActive (false);ui_Option.SetActive (false);
 		ui_OfCoin.SetActive(false);ui_Tournament.SetActive (true);ui_SetInfo.SetActive (false);
@@ -703,11 +703,11 @@ public class MenuManager : MonoBehaviour {
 		
 		// A tourCount of 0 starts a new bracket; anything else continues the current one.
 		if(GameManager.tourCount == 0){
-			isTutorial = true;
+			isNewTournament = true;
 		}
 		
 		ma_Langugae.SendMessage ("Tournament");
-		if(isTutorial)
+		if(isNewTournament)
 			ma_Tournament.SendMessage ("StartTournament");
 		else
 			ma_Tournament.SendMessage ("ReTournament");
@@ -877,7 +877,7 @@ public class MenuManager : MonoBehaviour {
 		}
 
 		// Setting the direction lets PlayerStatus run the count-down on the following frames.
-		isPoint = "Down";
+		pointDirection = "Down";
 
 		Debug.Log ("아이템 구매!! / 남은 금액 : " + GameManager.playerPoint);
 		// The deducted balance is saved at once, before the count-down has finished.
@@ -890,7 +890,7 @@ public class MenuManager : MonoBehaviour {
 		// (tournament or tutorial) or from another save point.
 		GameManager.playerPoint += point;
 		pointDistance = Mathf.Abs (GameManager.playerPoint - playerPointCount);
-		isPoint = "UP";
+		pointDirection = "UP";
 	}
 
 	void SetPlayerAbility () {

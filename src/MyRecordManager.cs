@@ -26,8 +26,8 @@ public class MyRecordManager : MonoBehaviour {
 		label_Single.text = GameManager.single_Match +"\n"+GameManager.single_Win+"\n"+(GameManager.single_Match-GameManager.single_Win);
 		// Integer match counts are cast to float before dividing, so 3 wins of 4 gives 75; with
 		// zero matches the result comes from 0/0 and the check below floors negatives to 0.
-		int w = (int)((float)GameManager.single_Win/(float)GameManager.single_Match*100);
-		if(w<0) w=0;
-		winning_Single.text = w+"%";
+		int winningRate = (int)((float)GameManager.single_Win/(float)GameManager.single_Match*100);
+		if(winningRate<0) winningRate=0;
+		winning_Single.text = winningRate+"%";
 	}
 }

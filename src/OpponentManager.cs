@@ -7,7 +7,7 @@ public class OpponentManager : MonoBehaviour {
 	/// Divisor for per-frame bar steps: each frame moves a bar by the stat difference over 150, so
 	/// a 4-point change takes about 150 frames of steps of 4/150.
 	/// </summary>
-	private int guaiguChangeSpeed = 150;
+	private int gaugeChangeSpeed = 150;
 	
 	public GameObject characterCam;
 	public GameObject leftButton;
@@ -251,7 +251,7 @@ public class OpponentManager : MonoBehaviour {
 	
 	/// <summary>
 	/// Runs every frame. Each bar steps toward its target by the stat difference between previous
-	/// and current character over guaiguChangeSpeed, and is clamped so it never overshoots. The
+	/// and current character over gaugeChangeSpeed, and is clamped so it never overshoots. The
 	/// step size is the raw difference while the target is divided by 10, so a 5-point difference
 	/// steps 5/150 per frame toward a target range of tenths.
 	/// </summary>
@@ -260,24 +260,24 @@ public class OpponentManager : MonoBehaviour {
 		string[] characterInfo = GameManager.characters[now_characterNumber].ToString().Split('/');
 		string[] beforeCharacterInfo = GameManager.characters[before_characterNumber].ToString().Split('/');
 		
-		float beforePoint = 0;
+		float change = 0;
 		
 		// With no change of character the step uses the full stat value, so the first display
 		// still animates.
 		if(now_characterNumber == before_characterNumber){
-			beforePoint = Mathf.Abs(float.Parse(characterInfo[2]));
+			change = Mathf.Abs(float.Parse(characterInfo[2]));
 		} else {
-			beforePoint = Mathf.Abs(float.Parse(characterInfo[2]) - float.Parse(beforeCharacterInfo[2]));
+			change = Mathf.Abs(float.Parse(characterInfo[2]) - float.Parse(beforeCharacterInfo[2]));
 		}
 				
 		if(servePointCount < float.Parse(characterInfo[2])/10){
-			servePointCount += (beforePoint/guaiguChangeSpeed);
+			servePointCount += (change/gaugeChangeSpeed);
 			
 			if(servePointCount >= float.Parse(characterInfo[2])/10){
 				servePointCount = float.Parse(characterInfo[2])/10;
 			}
 		} else if(servePointCount > float.Parse(characterInfo[2])/10){
-			servePointCount -= (beforePoint/guaiguChangeSpeed);
+			servePointCount -= (change/gaugeChangeSpeed);
 			
 			if(servePointCount <= float.Parse(characterInfo[2])/10){
 				servePointCount = float.Parse(characterInfo[2])/10;
@@ -285,19 +285,19 @@ public class OpponentManager : MonoBehaviour {
 		} 
 		ui_serve.fillAmount = servePointCount;
 		if(now_characterNumber == before_characterNumber){
-			beforePoint = Mathf.Abs(float.Parse(characterInfo[3]));
+			change = Mathf.Abs(float.Parse(characterInfo[3]));
 		} else {
-			beforePoint = Mathf.Abs(float.Parse(characterInfo[3]) - float.Parse(beforeCharacterInfo[3]));
+			change = Mathf.Abs(float.Parse(characterInfo[3]) - float.Parse(beforeCharacterInfo[3]));
 		}
 				
 		if(powerPointCount < float.Parse(characterInfo[3])/10){
-			powerPointCount += (beforePoint/guaiguChangeSpeed);
+			powerPointCount += (change/gaugeChangeSpeed);
 			
 			if(powerPointCount >= float.Parse(characterInfo[3])/10){
 				powerPointCount = float.Parse(characterInfo[3])/10;
 			}
 		} else if(powerPointCount > float.Parse(characterInfo[3])/10){
-			powerPointCount -= (beforePoint/guaiguChangeSpeed);
+			powerPointCount -= (change/gaugeChangeSpeed);
 			
 			if(powerPointCount <= float.Parse(characterInfo[3])/10){
 				powerPointCount = float.Parse(characterInfo[3])/10;
@@ -307,21 +307,21 @@ public class OpponentManager : MonoBehaviour {
 		ui_power.fillAmount = powerPointCount;
 		
 		if(now_characterNumber == before_characterNumber){
-			beforePoint = Mathf.Abs(float.Parse(characterInfo[7]));
+			change = Mathf.Abs(float.Parse(characterInfo[7]));
 		} else {
-			beforePoint = Mathf.Abs(float.Parse(characterInfo[7]) - float.Parse(beforeCharacterInfo[7]));
+			change = Mathf.Abs(float.Parse(characterInfo[7]) - float.Parse(beforeCharacterInfo[7]));
 		}
 				
 		// Jump comes from field 7 scaled by 20 instead of 10, so a value of 10 fills the bar
 		// halfway.
 		if(LevelPointCount < float.Parse(characterInfo[7])/20){
-			LevelPointCount += (beforePoint/guaiguChangeSpeed);
+			LevelPointCount += (change/gaugeChangeSpeed);
 			
 			if(LevelPointCount >= float.Parse(characterInfo[7])/20){
 				LevelPointCount = float.Parse(characterInfo[7])/20;
 			}
 		} else if(LevelPointCount > float.Parse(characterInfo[7])/20){
-			LevelPointCount -= (beforePoint/guaiguChangeSpeed);
+			LevelPointCount -= (change/gaugeChangeSpeed);
 			
 			if(LevelPointCount <= float.Parse(characterInfo[7])/20){
 				LevelPointCount = float.Parse(characterInfo[7])/20;
@@ -331,19 +331,19 @@ public class OpponentManager : MonoBehaviour {
 		ui_jump.fillAmount = LevelPointCount;
 		
 		if(now_characterNumber == before_characterNumber){
-			beforePoint = Mathf.Abs(float.Parse(characterInfo[5]));
+			change = Mathf.Abs(float.Parse(characterInfo[5]));
 		} else {
-			beforePoint = Mathf.Abs(float.Parse(characterInfo[5]) - float.Parse(beforeCharacterInfo[5]));
+			change = Mathf.Abs(float.Parse(characterInfo[5]) - float.Parse(beforeCharacterInfo[5]));
 		}
 				
 		if(slidingPointCount < float.Parse(characterInfo[5])/10){
-			slidingPointCount += (beforePoint/guaiguChangeSpeed);
+			slidingPointCount += (change/gaugeChangeSpeed);
 			
 			if(slidingPointCount >= float.Parse(characterInfo[5])/10){
 				slidingPointCount = float.Parse(characterInfo[5])/10;
 			}
 		} else if(slidingPointCount > float.Parse(characterInfo[5])/10){
-			slidingPointCount -= (beforePoint/guaiguChangeSpeed);
+			slidingPointCount -= (change/gaugeChangeSpeed);
 			
 			if(slidingPointCount <= float.Parse(characterInfo[5])/10){
 				slidingPointCount = float.Parse(characterInfo[5])/10;
@@ -353,19 +353,19 @@ public class OpponentManager : MonoBehaviour {
 		ui_sliding.fillAmount = slidingPointCount;
 		
 		if(now_characterNumber == before_characterNumber){
-			beforePoint = Mathf.Abs(float.Parse(characterInfo[6]));
+			change = Mathf.Abs(float.Parse(characterInfo[6]));
 		} else {
-			beforePoint = Mathf.Abs(float.Parse(characterInfo[6]) - float.Parse(beforeCharacterInfo[6]));
+			change = Mathf.Abs(float.Parse(characterInfo[6]) - float.Parse(beforeCharacterInfo[6]));
 		}
 				
 		if(speedPointCount < float.Parse(characterInfo[6])/10){
-			speedPointCount += (beforePoint/guaiguChangeSpeed);
+			speedPointCount += (change/gaugeChangeSpeed);
 			
 			if(speedPointCount >= float.Parse(characterInfo[6])/10){
 				speedPointCount = float.Parse(characterInfo[6])/10;
 			}
 		} else if(speedPointCount > float.Parse(characterInfo[6])/10){
-			speedPointCount -= (beforePoint/guaiguChangeSpeed);
+			speedPointCount -= (change/gaugeChangeSpeed);
 			
 			if(speedPointCount <= float.Parse(characterInfo[6])/10){
 				speedPointCount = float.Parse(characterInfo[6])/10;

@@ -49,7 +49,7 @@ public class SelectPlayerManager : MonoBehaviour {
 	/// Divisor for the bar step: each frame a bar moves Point/150, so a change from 4 to 10 steps
 	/// 0.04 per frame.
 	/// </summary>
-	int guaiguChangeSpeed = 150;
+	int gaugeChangeSpeed = 150;
 	
 	float servePointCount;
 	float powerPointCount;
@@ -238,12 +238,12 @@ public class SelectPlayerManager : MonoBehaviour {
 		
 		
 		if(servePointCount<float.Parse(cha[2]) / 10){
-			servePointCount = servePointCount + Point/guaiguChangeSpeed;
+			servePointCount = servePointCount + Point/gaugeChangeSpeed;
 			if(servePointCount>=float.Parse(cha[2]) / 10){
 				servePointCount = float.Parse(cha[2]) / 10;
 			}
 		}else if(servePointCount>float.Parse(cha[2]) / 10){
-			servePointCount = servePointCount - Point/guaiguChangeSpeed;
+			servePointCount = servePointCount - Point/gaugeChangeSpeed;
 			if(servePointCount<=float.Parse(cha[2]) / 10){
 				servePointCount = float.Parse(cha[2]) / 10;
 			}
@@ -258,12 +258,12 @@ public class SelectPlayerManager : MonoBehaviour {
 		
 		
 		if(powerPointCount<float.Parse(cha[3]) / 10){
-			powerPointCount = powerPointCount + Point/guaiguChangeSpeed;
+			powerPointCount = powerPointCount + Point/gaugeChangeSpeed;
 			if(powerPointCount>=float.Parse(cha[3]) / 10){
 				powerPointCount= float.Parse(cha[3]) / 10;
 			}
 		}else if(powerPointCount>float.Parse(cha[3]) / 10){
-			powerPointCount = powerPointCount - Point/guaiguChangeSpeed;
+			powerPointCount = powerPointCount - Point/gaugeChangeSpeed;
 			if(powerPointCount<=float.Parse(cha[3]) / 10){
 				powerPointCount = float.Parse(cha[3]) / 10;
 			}
@@ -282,12 +282,12 @@ public class SelectPlayerManager : MonoBehaviour {
 		
 		// Field 7 is divided by 20, not 10, so this bar spans 0 to 20; a value of 14 fills 0.7.
 		if(LevelPointCount<float.Parse(cha[7]) / 20){
-			LevelPointCount = LevelPointCount + Point/guaiguChangeSpeed;
+			LevelPointCount = LevelPointCount + Point/gaugeChangeSpeed;
 			if(LevelPointCount>=float.Parse(cha[7]) / 20){
 				LevelPointCount = float.Parse(cha[7]) / 20;
 			}
 		}else if(LevelPointCount>float.Parse(cha[7]) / 20){
-			LevelPointCount = LevelPointCount - Point/guaiguChangeSpeed;
+			LevelPointCount = LevelPointCount - Point/gaugeChangeSpeed;
 			if(LevelPointCount<=float.Parse(cha[7]) / 20){
 				LevelPointCount = float.Parse(cha[7]) / 20;}
 		}
@@ -303,12 +303,12 @@ public class SelectPlayerManager : MonoBehaviour {
 		
 		
 		if(slidingPointCount<float.Parse(cha[5]) / 10){
-			slidingPointCount = slidingPointCount + Point/guaiguChangeSpeed;
+			slidingPointCount = slidingPointCount + Point/gaugeChangeSpeed;
 			if(slidingPointCount>=float.Parse(cha[5]) / 10){
 				slidingPointCount = float.Parse(cha[5]) / 10;
 			}
 		}else if(slidingPointCount>float.Parse(cha[5]) / 10){
-			slidingPointCount = slidingPointCount - Point/guaiguChangeSpeed;
+			slidingPointCount = slidingPointCount - Point/gaugeChangeSpeed;
 			if(slidingPointCount<=float.Parse(cha[5]) / 10){
 				slidingPointCount = float.Parse(cha[5]) / 10;
 			}
@@ -325,12 +325,12 @@ public class SelectPlayerManager : MonoBehaviour {
 		
 		
 		if(speedPointCount<float.Parse(cha[6]) / 10){
-			speedPointCount = speedPointCount + Point/guaiguChangeSpeed;
+			speedPointCount = speedPointCount + Point/gaugeChangeSpeed;
 			if(speedPointCount>=float.Parse(cha[6]) / 10){
 				speedPointCount = float.Parse(cha[6]) / 10;
 			}
 		}else if(speedPointCount>float.Parse(cha[6]) / 10){
-			speedPointCount = speedPointCount - Point/guaiguChangeSpeed;
+			speedPointCount = speedPointCount - Point/gaugeChangeSpeed;
 			if(speedPointCount<=float.Parse(cha[6]) / 10){
 				speedPointCount = float.Parse(cha[6]) / 10;
 			}

@@ -37,10 +37,10 @@ public class StoreCourtManager : MonoBehaviour {
 		isCourt = true;
 		maxCourtNumber = 0;
 		
-		foreach (string client in GameManager.courts) 
+		foreach (string court in GameManager.courts) 
 		{
 			
-			string[] cour = client.Split ('/');
+			string[] cour = court.Split ('/');
 			// Skips the last entry of courts, so cards number Count-1.
 			if(!GameObject.Find("Court_"+maxCourtNumber) && maxCourtNumber<GameManager.courts.Count-1)
 			{
@@ -181,9 +181,9 @@ public class StoreCourtManager : MonoBehaviour {
 	void SetLock(){
 		int c = 0;
 		string[] cl = GameManager.courtLock[courtNumber].ToString().Split('/');
-		foreach (string cha in GameManager.courtLock) {
+		foreach (string court in GameManager.courtLock) {
 			
-			string[] ch = cha.Split('/');
+			string[] ch = court.Split('/');
 			if(cl[0] == ch[0]){
 				// Breaks right after changing the list, which ends the enumeration before it can
 				// continue over the modified list.

@@ -43,7 +43,7 @@ public class StorePlayerManager : MonoBehaviour {
 	float LevelPointCount;
 	float slidingPointCount;
 	float speedPointCount;
-	int guaiguChangeSpeed = 150;
+	int gaugeChangeSpeed = 150;
 	
 	void Awake (){
 		now_characterNumber = 0;
@@ -165,16 +165,16 @@ public class StorePlayerManager : MonoBehaviour {
 	}
 	
 	protected void ArrowCheck (){
-		string[] temp = GameManager.characters[now_characterNumber].ToString().Split('/');
+		string[] characterInfo = GameManager.characters[now_characterNumber].ToString().Split('/');
 		if (GameManager.language == "ENGLISH"){
-			characterSelectName.text = temp[0];
+			characterSelectName.text = characterInfo[0];
 		}else{
-			characterSelectName.text = GameManager.CharacterName(temp[0]);
+			characterSelectName.text = GameManager.CharacterName(characterInfo[0]);
 		}
-		character_Serve.text = temp[2];
-		character_Power.text = temp[3];
-		character_Sliding.text = temp[5];
-		character_Speed.text = temp[6];
+		character_Serve.text = characterInfo[2];
+		character_Power.text = characterInfo[3];
+		character_Sliding.text = characterInfo[5];
+		character_Speed.text = characterInfo[6];
 
 		if(now_characterNumber == 0 ){
 			leftButton.SetActive(false);
@@ -189,13 +189,13 @@ public class StorePlayerManager : MonoBehaviour {
 		
 		// A character is offered only after the one before it is unlocked; index 0 checks itself.
 		string[] characterlock = GameManager.characterLock[now_characterNumber].ToString().Split('/');
-		int returnNumber = 0;
+		int previousNumber = 0;
 		
 		if (now_characterNumber > 0){
-			returnNumber = now_characterNumber-1;
+			previousNumber = now_characterNumber-1;
 		}
 		
-		string[] temp2 = GameManager.characterLock[returnNumber].ToString().Split('/');
+		string[] previousLock = GameManager.characterLock[previousNumber].ToString().Split('/');
 		
 		// Field 1 of a lock record is true while the character is still locked.
 		if(Boolean.Parse(characterlock[1])){
@@ -204,8 +204,8 @@ public class StorePlayerManager : MonoBehaviour {
 			ui_Lock_Label.color = Color.white;
 			// Points are shown once the level is met and the previous character is unlocked; BUY
 			// appears only if points also cover the price.
-			if ( GameManager.playerLevel >= Int32.Parse(temp[1]) && !Boolean.Parse(temp2[1])){
-				if(GameManager.playerPoint >= Int32.Parse(temp[8])){
+			if ( GameManager.playerLevel >= Int32.Parse(characterInfo[1]) && !Boolean.Parse(previousLock[1])){
+				if(GameManager.playerPoint >= Int32.Parse(characterInfo[8])){
 					ui_Cell.SetActive(true);
 					if (GameManager.language == "ENGLISH"){
 						ui_Cell_Label.text = "BUY";
@@ -215,7 +215,7 @@ public class StorePlayerManager : MonoBehaviour {
 						ui_Cell_Label.text = "購入";
 					}
 					// The price is stored on MenuManager for the purchase step.
-					MenuManager.CellPoint = Int32.Parse(temp[8]);
+					MenuManager.CellPoint = Int32.Parse(characterInfo[8]);
 				}else{
 					ui_Cell.SetActive(false);
 				}
@@ -229,8 +229,8 @@ public class StorePlayerManager : MonoBehaviour {
 				}
 				// "#,#" groups thousands, e.g. 12000 becomes "12,000"; a price of 0 renders as
 				// empty.
-				ui_Lock_Label.text += Int32.Parse(temp[8]).ToString("#,#");
-			} else if (  !Boolean.Parse(temp2[1])){
+				ui_Lock_Label.text += Int32.Parse(characterInfo[8]).ToString("#,#");
+			} else if (  !Boolean.Parse(previousLock[1])){
 				ui_Cell.SetActive(false);
 				
 				if (GameManager.language == "ENGLISH"){
@@ -240,15 +240,15 @@ public class StorePlayerManager : MonoBehaviour {
 				}else{
 					ui_Lock_Label.text = "レベル  ";
 				}
-				ui_Lock_Label.text += temp[1];
+				ui_Lock_Label.text += characterInfo[1];
 			}else{
 				ui_Cell.SetActive(false);
 				if (GameManager.language == "ENGLISH"){
-					ui_Lock_Label.text = "LEVEL  "+temp[1]+"\nBuy "+temp2[0];
+					ui_Lock_Label.text = "LEVEL  "+characterInfo[1]+"\nBuy "+previousLock[0];
 				}else if (GameManager.language == "KOREAN"){
-					ui_Lock_Label.text = "필요 레벨  "+temp[1]+"\n필요 구매 "+GameManager.CharacterName(temp2[0]);
+					ui_Lock_Label.text = "필요 레벨  "+characterInfo[1]+"\n필요 구매 "+GameManager.CharacterName(previousLock[0]);
 				}else{
-					ui_Lock_Label.text = "レベル  "+temp[1]+"\n購入 "+GameManager.CharacterName(temp2[0]);
+					ui_Lock_Label.text = "レベル  "+characterInfo[1]+"\n購入 "+GameManager.CharacterName(previousLock[0]);
 				}
 			}
 		}else{
@@ -298,13 +298,13 @@ public class StorePlayerManager : MonoBehaviour {
 		}
 		
 		if( servePointCount < float.Parse(nChar[2]) / 10f){
-			servePointCount += change / guaiguChangeSpeed;
+			servePointCount += change / gaugeChangeSpeed;
 			// Clamped so the bar stops exactly on the target without overshooting.
 			if(servePointCount >= float.Parse(nChar[2]) / 10f){
 				servePointCount = float.Parse(nChar[2]) / 10f;
 			}
 		}else if (servePointCount > float.Parse(nChar[2]) / 10f){
-			servePointCount -= change / guaiguChangeSpeed;
+			servePointCount -= change / gaugeChangeSpeed;
 			if(servePointCount <= float.Parse(nChar[2]) / 10f){
 				servePointCount = float.Parse(nChar[2]) / 10f;
 			}
@@ -318,12 +318,12 @@ public class StorePlayerManager : MonoBehaviour {
 		}
 		
 		if ( powerPointCount < float.Parse(nChar[3]) / 10f){
-			powerPointCount += change / guaiguChangeSpeed;
+			powerPointCount += change / gaugeChangeSpeed;
 			if(powerPointCount >= float.Parse(nChar[3]) / 10f){
 				powerPointCount = float.Parse(nChar[3]) / 10f;
 			}
 		}else if (powerPointCount > float.Parse(nChar[3]) / 10f){
-			powerPointCount -= change / guaiguChangeSpeed;
+			powerPointCount -= change / gaugeChangeSpeed;
 			if(powerPointCount <= float.Parse(nChar[3]) / 10f){
 				powerPointCount = float.Parse(nChar[3]) / 10f;
 			}
@@ -338,12 +338,12 @@ public class StorePlayerManager : MonoBehaviour {
 		
 		// Jump is scaled by 20, so a jump of 10 fills half the bar.
 		if ( LevelPointCount < float.Parse(nChar[7] ) / 20f){
-			LevelPointCount += change / guaiguChangeSpeed ;
+			LevelPointCount += change / gaugeChangeSpeed ;
 			if(LevelPointCount >= float.Parse(nChar[7] ) / 20f){
 				LevelPointCount = float.Parse(nChar[7] ) / 20f;
 			}
 		}else if (LevelPointCount > float.Parse(nChar[7] ) / 20f){
-			LevelPointCount -= change / guaiguChangeSpeed ;
+			LevelPointCount -= change / gaugeChangeSpeed ;
 			if(LevelPointCount <= float.Parse(nChar[7] ) / 20f){
 				LevelPointCount = float.Parse(nChar[7] ) / 20f;
 			}
@@ -358,12 +358,12 @@ public class StorePlayerManager : MonoBehaviour {
 		}
 		
 		if ( slidingPointCount < float.Parse(nChar[5]) / 10f){
-			slidingPointCount += change / guaiguChangeSpeed;
+			slidingPointCount += change / gaugeChangeSpeed;
 			if(slidingPointCount >= float.Parse(nChar[5]) / 10f){
 				slidingPointCount = float.Parse(nChar[5]) / 10f;
 			}
 		}else if(slidingPointCount > float.Parse(nChar[5]) / 10f){
-			slidingPointCount -= change / guaiguChangeSpeed;
+			slidingPointCount -= change / gaugeChangeSpeed;
 			if(slidingPointCount <= float.Parse(nChar[5]) / 10f){
 				slidingPointCount = float.Parse(nChar[5]) / 10f;
 			}
@@ -378,12 +378,12 @@ public class StorePlayerManager : MonoBehaviour {
 		}
 		
 		if ( speedPointCount < float.Parse(nChar[6]) / 10f){
-			speedPointCount += change / guaiguChangeSpeed;
+			speedPointCount += change / gaugeChangeSpeed;
 			if(speedPointCount >= float.Parse(nChar[6]) / 10f){
 				speedPointCount = float.Parse(nChar[6]) / 10f;
 			}
 		}else if ( speedPointCount > float.Parse(nChar[6]) / 10f){
-			speedPointCount -= change / guaiguChangeSpeed;
+			speedPointCount -= change / gaugeChangeSpeed;
 			if(speedPointCount <= float.Parse(nChar[6]) / 10f){
 				speedPointCount = float.Parse(nChar[6]) / 10f;
 			}

@@ -114,7 +114,7 @@ public class TournamentManager : MonoBehaviour
 			GameManager.tourcharacters.Add(words[0] + "/" + words[9]);
 		}
 
-		System.Collections.ArrayList alist = new System.Collections.ArrayList();
+		System.Collections.ArrayList unlockedCourts = new System.Collections.ArrayList();
 		GameManager.tourCourts.Clear();
 
 		// 선택된 코스 추가
@@ -127,7 +127,7 @@ public class TournamentManager : MonoBehaviour
 			{
 				if (words[0] != "Random")
 				{
-					alist.Add(words[0]);
+					unlockedCourts.Add(words[0]);
 				}
 			}
 		}
@@ -136,11 +136,11 @@ public class TournamentManager : MonoBehaviour
 		for (int i = 0; i < 3; i++)
 		{
 			// Three distinct courts are drawn, one per round. This needs at least three unlocked
-			// non-"Random" courts, or Random.Range(0, 0) returns 0 and alist[0] throws on the
+			// non-"Random" courts, or Random.Range(0, 0) returns 0 and unlockedCourts[0] throws on the
 			// empty list.
-			int cnt = Random.Range(0, alist.Count);
-			GameManager.tourCourts.Add(alist[cnt].ToString());
-			alist.RemoveAt(cnt);
+			int cnt = Random.Range(0, unlockedCourts.Count);
+			GameManager.tourCourts.Add(unlockedCourts[cnt].ToString());
+			unlockedCourts.RemoveAt(cnt);
 		}
 
 		foreach (string code in GameManager.tourCourts)
@@ -476,7 +476,7 @@ public class TournamentManager : MonoBehaviour
 		if (isFirst)
 		{
 			isFirst = false;
-			int whosCount = 0;
+			int playerIndex = 0;
 			foreach (string name in GameManager.tourcharacters)
 			{
 				string[] nameList = name.Split('/');
@@ -484,9 +484,9 @@ public class TournamentManager : MonoBehaviour
 				{
 					break;
 				}
-				whosCount++;
+				playerIndex++;
 			}
-			GameManager.tourcharacters.RemoveAt(whosCount);
+			GameManager.tourcharacters.RemoveAt(playerIndex);
 		}
 	}
 
@@ -1000,20 +1000,20 @@ public class TournamentManager : MonoBehaviour
 		// to half alpha.
 		foreach (string item in GameManager.tourList)
 		{
-			bool flag = false;
+			bool isAlive = false;
 			string[] split = item.Split('/');
 			foreach (string alive in GameManager.tourcharacters)
 			{
 				string[] searchname = alive.Split('/');
 				if (searchname[0] == split[0])
 				{
-					flag = true;
+					isAlive = true;
 					break;
 				}
 			}
 
 			// 패배한 사람들
-			if (!flag)
+			if (!isAlive)
 			{
 				switch (cnt)
 				{

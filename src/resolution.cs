@@ -28,8 +28,8 @@ public class resolution : MonoBehaviour {
 		// Integer division: with a 1920x1080 screen res is (640, 540), so x > y and the picture is
 		// pillarboxed; any fraction below one ratio unit is dropped.
 		Vector2 res = new Vector2(Screen.width/nPerWidth, Screen.height/nPerHeight); // 화면 비율 계산
-		Vector2 hie = new Vector2(Screen.width, Screen.height);
-		Debug.Log("화면 크기 : " + hie);
+		Vector2 screenSize = new Vector2(Screen.width, Screen.height);
+		Debug.Log("화면 크기 : " + screenSize);
 		Debug.Log("화면 비율 계산 결과 : " + res);
 		if(res.x < res.y)
 		{
