@@ -29,19 +29,15 @@ public class UISprite : UIWidget
 
 public class UISlicedSprite : UISprite
 {
-	public override UISprite.Type type { get { return UISprite.Type.Sliced; } }
 }
 
 public class UIFilledSprite : UISprite
 {
 	public float fillAmount = 1f;
-
-	public override UISprite.Type type { get { return UISprite.Type.Filled; } }
 }
 
 public class UITexture : UIWidget
 {
-	public Texture mainTexture;
 }
 
 public class UIPanel : MonoBehaviour

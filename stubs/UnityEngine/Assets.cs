@@ -51,7 +51,6 @@ namespace UnityEngine
 	{
 		public string functionName;
 		public float time;
-		public string stringParameter;
 	}
 
 	public class AnimationClip : Object
@@ -66,16 +65,13 @@ namespace UnityEngine
 	{
 		readonly Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
 		readonly Dictionary<string, float> playing = new Dictionary<string, float>();
-		public AnimationClip clip;
 
 		public void AddClip(AnimationClip clip, string newName)
 		{
 			if (clip == null) { Debug.LogError("AddClip: the clip '" + newName + "' is null"); return; }
 			clips[newName] = clip;
-			if (this.clip == null) this.clip = clip;
 		}
 
-		public bool Play() { return clip != null && Play(clips.FirstOrDefault(c => c.Value == clip).Key ?? clip.name); }
 		public bool Play(string animation)
 		{
 			if (!clips.ContainsKey(animation))
@@ -106,7 +102,7 @@ namespace UnityEngine
 				playing[name] = after;
 				foreach (AnimationEvent e in c.events.ToArray())
 					if ((e.time > before || before == 0f) && e.time <= after)
-						gameObject.SendMessage(e.functionName, e.stringParameter);
+						gameObject.SendMessage(e.functionName);
 				float now;
 				if (after < c.length || !playing.TryGetValue(name, out now) || now != after) continue;
 				if (c.wrapMode == WrapMode.Loop || c.wrapMode == WrapMode.PingPong) playing[name] = after - c.length;

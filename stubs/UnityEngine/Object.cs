@@ -51,7 +51,6 @@ namespace UnityEngine
 		internal bool isAsset;
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -67,7 +66,6 @@ namespace UnityEngine
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public GameObject gameObject { get { return this; } }
 
-		public bool activeSelf { get { return selfActive; } }
 		public bool activeInHierarchy
 		{
 			get
@@ -171,13 +169,8 @@ namespace UnityEngine
 		public Renderer renderer { get { return owner.renderer; } }
 		public Camera camera { get { return owner.camera; } }
 		public override string name { get { return owner.name; } set { owner.name = value; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
-		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return owner.GetComponent(type); }
-		public void SendMessage(string methodName) { owner.SendMessage(methodName); }
 		public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { owner.SendMessage(methodName, value, options); }
 	}
 
 	public class Behaviour : Component
@@ -208,15 +201,6 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			MethodInfo m = Engine.FindMethod(GetType(), methodName, value != null);
-			if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
-			object[] args = m.GetParameters().Length == 0 ? null : new object[] { value };
-			return Engine.StartCoroutine(this, (IEnumerator)m.Invoke(this, args), methodName);
-		}
 		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
-		public static void print(object message) { Debug.Log(message); }
 	}
 }

@@ -8,7 +8,6 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1f;
 		public static float deltaTime { get { return Engine.FrameTime * timeScale; } }
-		public static float time { get { return Engine.time; } }
 	}
 
 	public enum KeyCode { None, Escape, Space, LeftShift, LeftControl, C, V, X, Z }
