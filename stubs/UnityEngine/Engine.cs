@@ -236,7 +236,7 @@ namespace UnityEngine
 
 		// ---- coroutines ----
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (routine == null) return null;
 			if (!owner.gameObject.activeInHierarchy)
@@ -244,48 +244,28 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			Coroutine co = new Coroutine { owner = owner, methodName = methodName };
-			co.stack.Push(routine);
+			Coroutine co = new Coroutine { owner = owner, routine = routine };
 			coroutines.Add(co);
 			Step(co);
 			return co;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner, string methodName)
-		{
-			foreach (Coroutine co in coroutines.ToArray())
-				if (co.owner == owner && co.methodName == methodName) Finish(co);
-		}
-
-		static void Finish(Coroutine co) { co.done = true; coroutines.Remove(co); }
-
 		static void Resume(Coroutine co)
 		{
-			if (co.done) return;
-			if (co.owner.destroyed) { Finish(co); return; }
-			if (co.waitFor != null && !co.waitFor.done) return;
+			if (co.owner.destroyed) { coroutines.Remove(co); return; }
 			if (time + 1e-5f < co.waitUntil) return;
-			co.waitFor = null;
 			Step(co);
 		}
 
+		// Runs the routine to its next yield; the scripts yield only WaitForSeconds, or break.
 		static void Step(Coroutine co)
 		{
-			while (co.stack.Count > 0)
-			{
-				IEnumerator top = co.stack.Peek();
-				bool more;
-				try { more = top.MoveNext(); }
-				catch (Exception e) { Report(e); Finish(co); return; }
-				if (co.done) return;
-				if (!more) { co.stack.Pop(); continue; }
-				object y = top.Current;
-				if (y is IEnumerator) { co.stack.Push((IEnumerator)y); continue; }
-				if (y is WaitForSeconds) co.waitUntil = time + ((WaitForSeconds)y).seconds;
-				else if (y is Coroutine) co.waitFor = (Coroutine)y;
-				return;
-			}
-			Finish(co);
+			bool more;
+			try { more = co.routine.MoveNext(); }
+			catch (Exception e) { Report(e); more = false; }
+			if (!more) { coroutines.Remove(co); return; }
+			WaitForSeconds wait = co.routine.Current as WaitForSeconds;
+			if (wait != null) co.waitUntil = time + wait.seconds;
 		}
 
 		// ---- destroying and copying ----

@@ -190,17 +190,16 @@ namespace UnityEngine
 
 	public class Coroutine
 	{
-		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal IEnumerator routine;
 		internal MonoBehaviour owner;
-		internal string methodName;
 		internal float waitUntil;
-		internal Coroutine waitFor;
-		internal bool done;
 	}
 
 	public class MonoBehaviour : Behaviour
 	{
-		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
-		public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
+		// Stops only the coroutines started by that method's name; the scripts start every one
+		// from an IEnumerator, so there is none to stop.
+		public void StopCoroutine(string methodName) { }
 	}
 }
