@@ -67,10 +67,14 @@ namespace Host
 			GameObject selectPlayer = Make("ui_SelectPlayer", null, false);
 			Set(mm, "ui_SelectPlayer", selectPlayer);
 			Set(mm, "ma_Character", Chooser<SelectPlayerManager>("SelectPlayerManager", selectPlayer, "SelectPlayer Camera"));
+			Button("OK Button", selectPlayer);
+			Button("BACK Button", selectPlayer);
 			Under(lang, selectPlayer, "sp_SelectPlayer sp_Serve sp_Power sp_Sliding sp_Speed");
 			GameObject selectOpponent = Make("ui_OpponentSelect", null, false);
 			Set(mm, "ui_OpponentSelect", selectOpponent);
 			Set(mm, "ma_OpponentSelect", Chooser<OpponentManager>("OpponentManager", selectOpponent, "SelectOpponent Camera"));
+			Button("OK Button", selectOpponent);
+			Button("BACK Button", selectOpponent);
 			Under(lang, selectOpponent, "op_SelectPlayer op_Serve op_Power op_Sliding op_Speed");
 
 			// Court select; the cards are copies of one template.
@@ -81,7 +85,7 @@ namespace Host
 			Set(mm, "ui_SelectCourt", selectCourt);
 			SelectCourtManager scm = Make<SelectCourtManager>("SelectCourtManager", selectCourt);
 			Set(mm, "ma_Court", scm);
-			CourtPanel(scm, "Panel(Select-Court)", selectCourt, card);
+			CourtPanel(scm, Make("Panel(Select-Court)", selectCourt), selectCourt, card);
 			Button("OK Button", selectCourt);
 			Button("BACK Button", selectCourt);
 			Under(lang, selectCourt, "sc_SelectCourt");
@@ -167,23 +171,21 @@ namespace Host
 			}
 		}
 
-		// A character chooser under its panel, with its own arrows, OK and BACK.
+		// A character chooser under its panel, with its camera, its own arrows and the character's labels.
 		static T Chooser<T>(string name, GameObject panel, string camera) where T : MonoBehaviour
 		{
 			T manager = Make<T>(name, panel);
 			Set(manager, "characterCam", GameObject.Find(camera));
 			Set(manager, "leftButton", Button("Left Button", panel));
 			Set(manager, "rightButton", Button("Right Button", panel));
-			Button("OK Button", panel);
-			Button("BACK Button", panel);
 			Under(manager, panel, "characterSelectName character_Serve character_Power character_Sliding character_Speed characterFlag ui_serve ui_power ui_jump ui_sliding ui_speed");
 			return manager;
 		}
 
-		// "NAME/Panel/Grid" under the panel, with the arrows that page through its cards.
-		static void CourtPanel(MonoBehaviour manager, string name, GameObject panel, GameObject card)
+		// "Panel/Grid" under the holder, and under the panel the arrows that page through its cards.
+		static void CourtPanel(MonoBehaviour manager, GameObject holder, GameObject panel, GameObject card)
 		{
-			GameObject window = Make("Panel", Make(name, panel));
+			GameObject window = Make("Panel", holder);
 			Make("Grid", window);
 			Set(manager, "ui_window", window);
 			Set(manager, "ui_Court", card);
@@ -208,12 +210,8 @@ namespace Host
 
 			GameObject playerTab = Make("ui_Player", store);
 			Set(sm, "ui_Player", playerTab);
-			StorePlayerManager spm = Make<StorePlayerManager>("StorePlayerManager", playerTab);
+			StorePlayerManager spm = Chooser<StorePlayerManager>("StorePlayerManager", playerTab, "StorePlayer Camera");
 			Set(sm, "ma_Player", spm);
-			Set(spm, "characterCam", GameObject.Find("StorePlayer Camera"));
-			Set(spm, "leftButton", Button("Left Button", playerTab));
-			Set(spm, "rightButton", Button("Right Button", playerTab));
-			Under(spm, playerTab, "characterSelectName character_Serve character_Power character_Sliding character_Speed characterFlag ui_serve ui_power ui_jump ui_sliding ui_speed");
 			Sale(spm, playerTab);
 			Under(lang, playerTab, "store_Serve store_Power store_Sliding store_Speed");
 
@@ -222,12 +220,7 @@ namespace Host
 			StoreCourtManager scm = Make<StoreCourtManager>("StoreCourtManager", courtTab);
 			Set(sm, "ma_Court", scm);
 			Set(scm, "menuManager", mm);
-			GameObject window = Make("Panel", courtTab);
-			Make("Grid", window);
-			Set(scm, "ui_window", window);
-			Set(scm, "ui_Court", card);
-			Set(scm, "leftButton", Button("Left Button", courtTab));
-			Set(scm, "rightButton", Button("Right Button", courtTab));
+			CourtPanel(scm, courtTab, courtTab, card);
 			Sale(scm, courtTab);
 		}
 
