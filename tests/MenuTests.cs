@@ -1,4 +1,5 @@
 using System.IO;
+using UnityEngine;
 using Xunit;
 
 public class MenuTests
@@ -35,6 +36,8 @@ public class MenuTests
 
 		Session again = new Session(File.ReadAllText(s.SavePath("Player.xml")));
 		File.Copy(s.SavePath("Option.xml"), again.SavePath("Option.xml"));
+		for (int i = 0; i < 1000 && Application.loadedLevelName != "MainMenu"; i++) again.Game.Frames(1);
+		Assert.False(GameObject.Find("MainBGM_1").audio.isPlaying);
 		again.Run("wait 10", "click OPTION Button");
 		Assert.Contains("Label: 手動", again.Show());
 		Assert.False(GameManager.isSound);
