@@ -23,8 +23,7 @@ namespace Host
 			Popup(mm);
 
 			// Name entry.
-			GameObject setInfo = Make("ui_SetInfo", null, false);
-			Set(mm, "ui_SetInfo", setInfo);
+			GameObject setInfo = Panel(mm, "ui_SetInfo");
 			UILabel nameLabel = Make<UILabel>("ui_name", setInfo);
 			nameLabel.text = "Enter your name";
 			Set(mm, "ui_name", nameLabel);
@@ -40,15 +39,13 @@ namespace Host
 			GameObject bar = Make("ui_PlayerPoint");
 			Set(mm, "ui_PlayerPoint", bar);
 			Under(mm, bar, "ui_Player_Name ui_player_level ui_player_Point ui_player_EXP");
-			GameObject main = Make("ui_Main", null, false);
-			Set(mm, "ui_Main", main);
+			GameObject main = Panel(mm, "ui_Main");
 			foreach (string b in new[] { "1 - TOURNAMENT Button", "2 - SINGLE Button", "4 - STORE Button", "5 - Tutorial Button", "6 - MY RECORD Button", "7 - Purchase Button", "OPTION Button", "More Button" })
 				Button(b, main);
 			Under(lang, main, "main_Tournament main_Single main_Store main_Tutorial main_MyRecord main_purchase");
 
 			// Options.
-			GameObject option = Make("ui_Option", null, false);
-			Set(mm, "ui_Option", option);
+			GameObject option = Panel(mm, "ui_Option");
 			Under(mm, option, "sl_Sound sl_BGM");
 			LanguageButtons(mm, option, "option_");
 			SmashRangeButtons(option);
@@ -57,21 +54,18 @@ namespace Host
 			Under(lang, option, "option_option option_Music option_Sound option_Language option_Reset option_SmashRange");
 
 			// My record.
-			GameObject record = Make("ui_MyRecord", null, false);
-			Set(mm, "ui_MyRecord", record);
+			GameObject record = Panel(mm, "ui_MyRecord");
 			Set(mm, "ma_MyRecord", Make<MyRecordManager>("MyRecordManager", record));
 			Button("BACK Button", record);
 			Under(lang, record, "mr_MyRecord mr_TournamentWin mr_Tournament mr_SinglePlay mr_Single mr_WinningRate_Single");
 
 			// Player and opponent select.
-			GameObject selectPlayer = Make("ui_SelectPlayer", null, false);
-			Set(mm, "ui_SelectPlayer", selectPlayer);
+			GameObject selectPlayer = Panel(mm, "ui_SelectPlayer");
 			Set(mm, "ma_Character", Chooser<SelectPlayerManager>("SelectPlayerManager", selectPlayer, "SelectPlayer Camera"));
 			Button("OK Button", selectPlayer);
 			Button("BACK Button", selectPlayer);
 			Under(lang, selectPlayer, "sp_SelectPlayer sp_Serve sp_Power sp_Sliding sp_Speed");
-			GameObject selectOpponent = Make("ui_OpponentSelect", null, false);
-			Set(mm, "ui_OpponentSelect", selectOpponent);
+			GameObject selectOpponent = Panel(mm, "ui_OpponentSelect");
 			Set(mm, "ma_OpponentSelect", Chooser<OpponentManager>("OpponentManager", selectOpponent, "SelectOpponent Camera"));
 			Button("OK Button", selectOpponent);
 			Button("BACK Button", selectOpponent);
@@ -81,8 +75,7 @@ namespace Host
 			GameObject card = Make("CourtCard", null, false);
 			SetCourtSelect cardScript = card.AddComponent<SetCourtSelect>();
 			Under(cardScript, card, "courtName courtImage");
-			GameObject selectCourt = Make("ui_SelectCourt", null, false);
-			Set(mm, "ui_SelectCourt", selectCourt);
+			GameObject selectCourt = Panel(mm, "ui_SelectCourt");
 			SelectCourtManager scm = Make<SelectCourtManager>("SelectCourtManager", selectCourt);
 			Set(mm, "ma_Court", scm);
 			CourtPanel(scm, Make("Panel(Select-Court)", selectCourt), selectCourt, card);
@@ -91,8 +84,7 @@ namespace Host
 			Under(lang, selectCourt, "sc_SelectCourt");
 
 			// Coin toss and countdown.
-			GameObject coin = Make("ui_OfCoin", null, false);
-			Set(mm, "ui_OfCoin", coin);
+			GameObject coin = Panel(mm, "ui_OfCoin");
 			Under(mm, coin, "ui_Coin_PlayerLabel ui_Coin_AILabel ui_Coin_playerCountry ui_Coin_AICountry ui_1P_Serve ui_1P_Power ui_1P_Sliding ui_1P_Speed ui_2P_Serve ui_2P_Power ui_2P_Sliding ui_2P_Speed ui_player1_Serve ui_player1_Power ui_player1_Sliding ui_player1_Speed ui_player2_Serve ui_player2_Power ui_player2_Sliding ui_player2_Speed");
 			ServeManager serve = Make<ServeManager>("ServeManager", coin);
 			Set(mm, "ma_Coin", serve);
@@ -101,8 +93,7 @@ namespace Host
 			Under(lang, coin, "dts_Decision dts_1P dts_2P");
 
 			// Tournament level select and bracket.
-			GameObject level = Make("ui_SelectLevel", null, false);
-			Set(mm, "ui_SelectLevel", level);
+			GameObject level = Panel(mm, "ui_SelectLevel");
 			Button("1 - Amateur Button", level);
 			string[] locks = { "2 - Semi Pro Button", "ui_AmaWins", "sprite_Semi", "3 - Pro Button", "ui_SemiWins", "sprite_Pro", "4 - World Button", "ui_ProWins", "sprite_World" };
 			for (int i = 0; i < locks.Length; i += 3)
@@ -114,8 +105,7 @@ namespace Host
 			Button("BACK Button", level);
 			Under(mm, level, "ui_Ama_Fee ui_Semi_Fee ui_Pro_Fee ui_World_Fee ui_Ama_Compensation ui_Semi_Compensation ui_Pro_Compensation ui_World_Compensation");
 			Under(lang, level, "tsl_Tournament tsl_Ama tsl_Semi tsl_Pro tsl_World tsl_Ama_Fee tsl_Semi_Fee tsl_Pro_Fee tsl_World_Fee tsl_SelectLevel");
-			GameObject bracket = Make("ui_Tournament", null, false);
-			Set(mm, "ui_Tournament", bracket);
+			GameObject bracket = Panel(mm, "ui_Tournament");
 			TournamentManager tm = Make<TournamentManager>("TournamentManager", bracket);
 			Set(mm, "ma_Tournament", tm);
 			Make<UILabel>("Label_tourCount", bracket);
@@ -131,6 +121,14 @@ namespace Host
 			Under(lang, bracket, "tournament");
 
 			Store(mm, lang, card);
+		}
+
+		// A panel that starts hidden, held by the MenuManager field of the same name, which shows it.
+		static GameObject Panel(MenuManager mm, string name)
+		{
+			GameObject panel = Make(name, null, false);
+			Set(mm, name, panel);
+			return panel;
 		}
 
 		static void Popup(MenuManager mm)
@@ -195,8 +193,7 @@ namespace Host
 
 		static void Store(MenuManager mm, LanguageManager lang, GameObject card)
 		{
-			GameObject store = Make("ui_Store", null, false);
-			Set(mm, "ui_Store", store);
+			GameObject store = Panel(mm, "ui_Store");
 			Under(mm, store, "ui_Lock");
 			StoreManager sm = Make<StoreManager>("StoreManager", store);
 			Set(mm, "ma_Store", sm);
