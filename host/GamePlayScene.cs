@@ -92,13 +92,7 @@ namespace Host
 			GameObject circle = Make("ui_Circle", null, false);
 			GameObject touch = Make("ui_Touch", null, false);
 
-			GameObject popup = Make("Popup");
-			PopupText popupText = popup.AddComponent<PopupText>();
-			Set(popupText, "button_OK", Button("PopupOK Button", popup));
-			Set(popupText, "button_Cancel", Button("PopupBACK Button", popup));
-			GameObject lt = Make("popupLT", popup);
-			Set(popupText, "popupLT", lt);
-			Under(popupText, lt, "popupLabel");
+			PopupText popupText = Popup(true);
 
 			GameObject tutorial = Make("ma_Tutorial", null, false);
 			TutorialManager tm = tutorial.AddComponent<TutorialManager>();
@@ -119,7 +113,7 @@ namespace Host
 			Set(pm, "ui_Result_Win", GameObject.Find("ui_Result_Win"));
 			Set(pm, "ui_Result_Lose", GameObject.Find("ui_Result_Lose"));
 			Set(pm, "ui_Tutorial", tutorialPanel);
-			Set(pm, "ui_Popup", popup);
+			Set(pm, "ui_Popup", popupText);
 			Set(pm, "ma_Tutorial", tutorial);
 			for (int i = 0; i < calls.Length; i += 2)
 			{

@@ -20,7 +20,12 @@ namespace Host
 			foreach (string sound in new[] { "MainBGM_1", "button_select_OK", "button_select_Back", "button_select_Arrow", "tournament_win", "coin_select", "start_count_number", "start_count_start" })
 				Sound(sound);
 
-			Popup(mm);
+			PopupText popup = Popup(false);
+			Set(mm, "ui_Popup", popup);
+			Set(popup, "mainManager", menu);
+			GameObject reward = Make("rewardpoints", popup.gameObject);
+			Set(popup, "rewardpoints", reward);
+			Under(popup, reward, "rewardPoints");
 
 			// Name entry.
 			GameObject setInfo = Panel(mm, "ui_SetInfo");
@@ -129,22 +134,6 @@ namespace Host
 			GameObject panel = Make(name, null, false);
 			Set(mm, name, panel);
 			return panel;
-		}
-
-		static void Popup(MenuManager mm)
-		{
-			GameObject popup = Make("Popup", null, false);
-			PopupText text = popup.AddComponent<PopupText>();
-			Set(mm, "ui_Popup", popup);
-			Set(text, "mainManager", GameObject.Find("0_MenuManager"));
-			Set(text, "button_OK", Button("PopupOK Button", popup));
-			Set(text, "button_Cancel", Button("PopupBACK Button", popup));
-			GameObject lt = Make("popupLT", popup);
-			Set(text, "popupLT", lt);
-			Under(text, lt, "popupLabel");
-			GameObject reward = Make("rewardpoints", popup);
-			Set(text, "rewardpoints", reward);
-			Under(text, reward, "rewardPoints");
 		}
 
 		// The three language buttons, each with its label and sprite.
